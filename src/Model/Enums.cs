@@ -1,0 +1,145 @@
+namespace Cydenia.Model
+{
+    /// <summary>
+    /// Any (-1) is a wildcard and lies outside the range Files..LastCategory used for iteration.
+    /// </summary>
+    public enum ResourceCategory
+    {
+        Any = -1,
+
+        Files = 0,
+        Folders,
+        FilesAndFolders,
+        Clipboard,
+
+        /// <summary>
+        /// LastCategory aliases Clipboard; moving it or adding a category after Clipboard needs
+        /// this updated.
+        /// </summary>
+        LastCategory = Clipboard
+    }
+
+    /// <summary>
+    /// Values are likely persisted as integers, so append new types rather than inserting.
+    /// </summary>
+    public enum ResourceType
+    {
+        NoneType = -1,
+        FileType = 0,
+        FolderType,
+        ProgramType,
+        BookmarkType,
+        HistoryType,
+        ControlPanelAppletType,
+        TextClipboardResourceType,
+        ImageClipboardResourceType,
+        FileClipboardResourceType,
+        ProprietoryClipboardResourceType
+    };
+
+    /// <summary>
+    /// Explicit zero start with implicit increments: inserting a source shifts every later value.
+    /// </summary>
+    public enum ResourceSource
+    {
+        NoneSource = -1,
+        ShellBagMRUSource = 0,
+        ShellNoRoamBagMRUSource,
+        OpenSaveMRUSource,
+        StreamMRUSource,
+        RecentDocumentsSource,
+        StartMenuAllUsersSource,
+        StartMenuCurrentUserSource,
+        IEFavoritesSource,
+        IEHistorySource,
+        FirefoxFavoritesSource,
+        FirefoxHistorySource,
+        ShellExecuteHookSource,
+        ShellChangeNotifySource,
+        RecentOfficeDocumentsSource,
+        OperaFavoritesSource,
+        OperaHistorySource,
+        UserSource,
+        ChromeFavoritesSource,
+        ChromeHistorySource,
+        ClipboardSource,
+        IndexSource,
+        FolderWatcherSource,
+        WindowsAppsSource,
+        WindowsDesktopSource,
+        VivaldiFavoritesSource,
+        VivaldiHistorySource,
+        EdgeFavoritesSource,
+        EdgeHistorySource,
+        ShellExtensionSource
+    }
+
+    public enum TabType
+    {
+        AnyTab = -1,
+        FilesTab = 0,
+        FoldersTab,
+        BrowseTab,
+        ClipboardTab,
+        SettingsTab
+    }
+
+    public enum AddressType
+    {
+        NoAddress = -1,
+        Everything = 0,
+        AllFiles,
+        AllFolders,
+        SingleFolder,
+        SingleFolderTree
+    }
+
+    public enum PaneType
+    {
+        AnyPane = -1,
+        PreviewPane = 0,
+        TagsPane,
+        NotePane,
+    }
+
+    public enum PaneDirection
+    {
+        Left = 1,
+        Top,
+        Right,
+        Bottom
+    }
+
+    /// <summary>
+    /// Default and Name are distinct, 0 and 1; zero means no explicit choice.
+    /// </summary>
+    public enum SortBy
+    {
+        Default,
+        Name = 1,
+        Address,
+        DateModified,
+        DateAccessed,
+        DateAdded,
+        Size,
+        Type
+    }
+
+    /// <summary>
+    /// Default (0) means no explicit order was chosen, not ascending.
+    /// </summary>
+    public enum SortOrder
+    {
+        Default,
+        Ascending = 1,
+        Descending
+    }
+
+    public enum TagType
+    {
+        AnyTag = -1,
+
+        RegularTag = 0,
+        KeywordsTag,
+    }
+}

@@ -1,0 +1,197 @@
+using CommunityToolkit.Mvvm.Messaging;
+using Cydenia.Models;
+using Cydenia.Notify;
+using Cydenia.Strings;
+using Cydenia.ViewModel;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Input;
+using System.IO;
+using static Cydenia.Native.PInvoke;
+using File = System.IO.File;
+using Image = Microsoft.UI.Xaml.Controls.Image;
+using Widgets = Cydenia.Controls.Widget;
+using Windows.UI.Core;
+using Windows.System;
+using Cydenia.Native;
+
+namespace Cydenia.Pages;
+
+public sealed partial class FilesCategoryPage : Page
+{
+    private Grid RootGrid;
+    private MenuFlyout ResourceItemContextMenu;
+    private MenuFlyoutItem ExploreHereMenuItem;
+    private Grid PinnedPanel;
+    private ListView FilesListView;
+    private InfoBar AlertBox;
+    private Image AppIcon;
+    private Cydenia.Controls.FileSearchControl SearchControl;
+    private Cydenia.Controls.FolderBreadcrumbControl FolderBreadcrumbControl;
+    private Button RefreshButton;
+    private Button SortButton;
+    private Button NewFolderButton;
+    private Button MonitorToggleButton;
+    private Button MoreButton;
+    private MenuFlyout MoreMenu;
+    private FontIcon MonitorToggleIcon;
+    private MenuFlyout SortMenu;
+    private RadioMenuFlyoutItem SortByDateAddedItem;
+    private RadioMenuFlyoutItem SortByTypeItem;
+    private ItemsView PinnedResourceItemsView;
+
+    private void InitializeLayout()
+    {
+        Loaded += Page_Loaded;
+        Unloaded += Page_Unloaded;
+
+        // The three accelerators share one Invoked handler, so that handler has to tell them apart
+        // from the sender or its arguments.
+        for (int i = 0; i < 3; i++)
+        {
+            var accelerator = new KeyboardAccelerator();
+            accelerator.Invoked += KeyboardAccelerator_Invoked;
+            KeyboardAccelerators.Add(accelerator);
+        }
+
+        RootGrid = new Grid();
+        RootGrid.Loaded += RootGrid_Loaded;
+        RootGrid.Loading += RootGrid_Loading;
+        RootGrid.Unloaded += RootGrid_Unloaded;
+        RootGrid.GotFocus += RootGrid_GotFocus;
+
+        ResourceItemContextMenu = new MenuFlyout();
+        ResourceItemContextMenu.Closed += ResourceMenuFlyout_Closed;
+        ResourceItemContextMenu.Closing += MenuFlyout_Closing;
+        ResourceItemContextMenu.Opening += ResourceMenuFlyout_Opening;
+        ResourceItemContextMenu.Opened += ResourceMenuFlyout_Opened;
+        // All 19 items share one Click handler. Index 2 is kept as ExploreHereMenuItem, so
+        // inserting an item before it moves that field onto a different entry.
+        for (int i = 0; i < 19; i++)
+        {
+            var item = new MenuFlyoutItem();
+            item.Click += ResourceContextMenu_Item_Click;
+            if (i == 2)
+            {
+                ExploreHereMenuItem = item;
+            }
+            ResourceItemContextMenu.Items.Add(item);
+        }
+
+        var pinnedResourceContextMenu = new MenuFlyout();
+        pinnedResourceContextMenu.Opening += PinnedResourceContextMenu_Opening;
+        pinnedResourceContextMenu.Closed += PinnedResourceContextMenu_Closed;
+        for (int i = 0; i < 10; i++)
+        {
+            var item = new MenuFlyoutItem();
+            item.Click += PinnedResourceContextMenu_Item_Click;
+            pinnedResourceContextMenu.Items.Add(item);
+        }
+
+        PinnedPanel = new Grid();
+        PinnedResourceItemsView = new ItemsView();
+        // The flyout belongs to the whole items view, so it can open over empty space as well as
+        // over a pinned item.
+        PinnedResourceItemsView.ContextFlyout = pinnedResourceContextMenu;
+        PinnedResourceItemsView.ItemInvoked += PinnedResourceItemsView_ItemInvoked;
+        PinnedPanel.Children.Add(PinnedResourceItemsView);
+
+        FilesListView = new ListView();
+        FilesListView.DragStarting += FilesListView_DragStarting;
+        FilesListView.DoubleTapped += FilesListView_DoubleTapped;
+        FilesListView.RightTapped += FilesListView_RightTapped;
+        FilesListView.KeyUp += FilesListView_KeyUp;
+        FilesListView.KeyDown += FilesListView_KeyDown;
+        FilesListView.PreviewKeyDown += FilesListView_PreviewKeyDown;
+        FilesListView.DragEnter += FilesListView_DragEnter;
+        FilesListView.DragOver += FilesListView_DragOver;
+        FilesListView.DragItemsStarting += FilesListView_DragItemsStarting;
+        FilesListView.DragItemsCompleted += FilesListView_DragItemsCompleted;
+        FilesListView.ItemClick += FilesListView_ItemClick;
+        FilesListView.SelectionChanged += FilesListView_SelectionChanged;
+        FilesListView.Drop += FilesListView_Drop;
+        FilesListView.DropCompleted += FilesListView_DropCompleted;
+        FilesListView.ProcessKeyboardAccelerators += FilesListView_ProcessKeyboardAccelerators;
+
+        AlertBox = new InfoBar();
+        AppIcon = new Image();
+
+        SearchControl = new Cydenia.Controls.FileSearchControl();
+        SearchControl.KeyUp += SearchControl_KeyUp;
+        SearchControl.KeyDown += SearchControl_KeyDown;
+        SearchControl.QuerySubmitted += SearchControl_QuerySubmitted;
+        SearchControl.DownKeyPressed += SearchControl_DownKeyPressed;
+
+        FolderBreadcrumbControl = new Cydenia.Controls.FolderBreadcrumbControl();
+        FolderBreadcrumbControl.AddressChanged += FolderBreadcrumbControl_AddressChanged;
+
+        RefreshButton = new Button();
+        RefreshButton.Click += RefreshButton_Click;
+
+        SortMenu = new MenuFlyout();
+        SortMenu.Opening += SortMenu_Opening;
+        // Position matters here: index 2 becomes SortByDateAddedItem and index 5 becomes
+        // SortByTypeItem. The other five reach SortBy_Click without a field of their own.
+        for (int i = 0; i < 7; i++)
+        {
+            var item = new RadioMenuFlyoutItem();
+            item.Click += SortBy_Click;
+            if (i == 2)
+            {
+                SortByDateAddedItem = item;
+            }
+            else if (i == 5)
+            {
+                SortByTypeItem = item;
+            }
+            SortMenu.Items.Add(item);
+        }
+        // The two sort-order items come after the seven field items. The menu therefore holds
+        // fields at 0–6, order at 7–8 and one plain item at 9.
+        for (int i = 0; i < 2; i++)
+        {
+            var item = new RadioMenuFlyoutItem();
+            item.Click += SortOrder_Click;
+            SortMenu.Items.Add(item);
+        }
+        // This is a plain MenuFlyoutItem, not a radio item, yet it reports to SortBy_Click like
+        // the field choices, so that handler receives both item types.
+        var sortMenuItem = new MenuFlyoutItem();
+        sortMenuItem.Click += SortBy_Click;
+        SortMenu.Items.Add(sortMenuItem);
+
+        SortButton = new Button();
+        SortButton.Flyout = SortMenu;
+
+        NewFolderButton = new Button();
+        NewFolderButton.Click += NewFolderButton_Click;
+
+        MonitorToggleIcon = new FontIcon();
+        MonitorToggleButton = new Button();
+        MonitorToggleButton.Content = MonitorToggleIcon;
+        MonitorToggleButton.Click += MonitorToggleButton_Click;
+
+        MoreMenu = new MenuFlyout();
+        MoreMenu.Opening += MoreMenu_Opening;
+        MoreButton = new Button();
+        MoreButton.Flyout = MoreMenu;
+
+        // A Grid draws later children above earlier ones where they overlap, so this order sets
+        // the stacking, from PinnedPanel lowest to MoreButton highest.
+        RootGrid.Children.Add(PinnedPanel);
+        RootGrid.Children.Add(FilesListView);
+        RootGrid.Children.Add(AlertBox);
+        RootGrid.Children.Add(AppIcon);
+        RootGrid.Children.Add(SearchControl);
+        RootGrid.Children.Add(FolderBreadcrumbControl);
+        RootGrid.Children.Add(RefreshButton);
+        RootGrid.Children.Add(SortButton);
+        RootGrid.Children.Add(NewFolderButton);
+        RootGrid.Children.Add(MonitorToggleButton);
+        RootGrid.Children.Add(MoreButton);
+
+        // Content is assigned last, so every handler, including RootGrid's Loading and Loaded, is
+        // attached before the tree goes live and no early event is missed.
+        Content = RootGrid;
+    }
+}
