@@ -6,10 +6,10 @@ using System.Text;
 using Windows.Storage;
 using Windows.Win32;
 using Cydenia.Extensions;
-using Cydenia.Helpers;
 using Cydenia.Model;
 using Microsoft.Data.Sqlite;
 using Path = System.IO.Path;
+using FileAttributes = System.IO.FileAttributes;
 
 namespace Cydenia.Data;
 

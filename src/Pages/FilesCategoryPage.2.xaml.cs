@@ -1,19 +1,13 @@
 using CommunityToolkit.Mvvm.Messaging;
-using Cydenia.Models;
-using Cydenia.Notify;
-using Cydenia.Strings;
 using Cydenia.ViewModel;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
 using System.IO;
-using static Cydenia.Native.PInvoke;
 using File = System.IO.File;
 using Image = Microsoft.UI.Xaml.Controls.Image;
-using Widgets = Cydenia.Controls.Widget;
 using Windows.UI.Core;
 using Windows.System;
-using Cydenia.Native;
 
 namespace Cydenia.Pages;
 

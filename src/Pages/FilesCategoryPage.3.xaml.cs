@@ -10,7 +10,6 @@ using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Cydenia.Controls;
-using Cydenia.Globals;
 using Cydenia.Model;
 using Cydenia.Services;
 using Cydenia.ViewModel;
@@ -481,9 +480,8 @@ namespace Cydenia.Pages
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler", "3.0.0.2511")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.CydeniaVtableClasses.Cydenia_Pages_FilesCategoryPage_FilesCategoryPage_obj8_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
-        private class FilesCategoryPage_obj44_Bindings : global::Microsoft.UI.Xaml.IDataTemplateExtension, global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent, global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
+        private partial class FilesCategoryPage_obj44_Bindings : global::Microsoft.UI.Xaml.IDataTemplateExtension, global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent, global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
         {
             private Cydenia.Model.Tag dataRoot;
             private bool initialized = false;
@@ -845,7 +843,6 @@ namespace Cydenia.Pages
         }
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler", "3.0.0.2511")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-        [global::WinRT.WinRTExposedTypeAttribute(typeof(global::WinRT.CydeniaVtableClasses.Cydenia_Pages_SettingsAdvancedPage_SettingsAdvancedPage_obj1_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
         private partial class FilesCategoryPage_obj1_Bindings : global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
         {

@@ -96,9 +96,8 @@ namespace Cydenia.Pages
         }
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2511")]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.CydeniaVtableClasses.Cydenia_Pages_FilesCategoryPage_FilesCategoryPage_obj8_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
-        private class FilesCategoryPage_obj8_Bindings : global::Microsoft.UI.Xaml.IDataTemplateExtension, global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent, global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
+        private partial class FilesCategoryPage_obj8_Bindings : global::Microsoft.UI.Xaml.IDataTemplateExtension, global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent, global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
         {
             private global::Cydenia.ViewModel.ResourceItemViewModel dataRoot;
             private bool initialized = false;
@@ -413,7 +412,6 @@ namespace Cydenia.Pages
         }
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2511")]
-        [global::WinRT.WinRTExposedType(typeof(global::WinRT.CydeniaVtableClasses.Cydenia_Pages_FilesCategoryPage_FilesCategoryPage_obj8_BindingsWinRTTypeDetails))]
         [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.IDataTemplateExtension")]
         private partial class FilesCategoryPage_obj23_Bindings : global::Microsoft.UI.Xaml.IDataTemplateExtension, global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent, global::Microsoft.UI.Xaml.Markup.IComponentConnector, IFilesCategoryPage_Bindings
         {

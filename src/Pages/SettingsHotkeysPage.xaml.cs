@@ -4,12 +4,10 @@ using Cydenia.ViewModel;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
-using Microsoft.Xaml.Interactivity;
 using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Cydenia.Controls;
 using Cydenia.Model;
-using Cydenia.Services.Tabs;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Cydenia.Pages

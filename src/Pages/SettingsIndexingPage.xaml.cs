@@ -1,16 +1,13 @@
 using Windows.Storage;
 using Cydenia.Services;
-using Cydenia.Services.Tabs;
 using Cydenia.ViewModel;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Navigation;
-using Microsoft.Xaml.Interactivity;
 using Windows.Foundation;
 using Windows.Foundation.Collections;
 using Cydenia.Model;
 using Microsoft.Extensions.DependencyInjection;
-using Cydenia.UserControls;
 
 namespace Cydenia.Pages
 {

@@ -17,6 +17,7 @@ using System.Text;
 using System.Text.Json;
 using System.Threading.Tasks;
 using Windows.Storage;
+using FileAttributes = System.IO.FileAttributes;
 
 namespace Cydenia.Services
 {

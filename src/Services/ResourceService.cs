@@ -1,9 +1,7 @@
 using CommunityToolkit.Mvvm.Messaging;
 using CommunityToolkit.WinUI;
 using Cydenia.Data;
-using Cydenia.Data.Services;
 using Cydenia.Extensions;
-using Cydenia.Helpers;
 using Cydenia.Interop;
 using Cydenia.Model;
 using Microsoft.UI.Xaml;
@@ -24,6 +22,7 @@ using Windows.Storage;
 using Windows.Storage.Streams;
 using static Cydenia.Interop.Hwnd;
 using static Cydenia.Interop.Shell;
+using Clipboard = Windows.ApplicationModel.DataTransfer.Clipboard;
 
 namespace Cydenia.Services
 {
