@@ -123,6 +123,23 @@ namespace Cydenia.Pages
             ViewModel.Modified = true;
         }
 
+        private void MaxClipsComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            // The constructor's initial selection is not a change, so an unlisted stored MaxClips
+            // is kept until the user picks a size.
+            if (!_initialized)
+                return;
+
+            switch (MaxClipsComboBox.SelectedIndex)
+            {
+                case 0: { ViewModel.MaxClips = 100; break; }
+                case 1: { ViewModel.MaxClips = 250; break; }
+                case 2: { ViewModel.MaxClips = 500; break; }
+                case 3: { ViewModel.MaxClips = 1000; break; }
+            }
+            ViewModel.Modified = true;
+        }
+
         private void AppsExcludedTextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
             // The box is bound one-way, so typed text reaches the view model only through this

@@ -63,8 +63,7 @@ public sealed partial class SettingsGeneralPage : UserControl
         }
         if (_oldSettings.ShowDeskbar != ViewModel.ShowDeskbar)
         {
-            // Passes true regardless of the new ShowDeskbar value.
-            Globals.App.MainWindow.ShowHideDeskbar(true);
+            Globals.App.MainWindow.ShowHideDeskbar(ViewModel.ShowDeskbar);
             showWelcomeNotif = true;
         }
         if (_oldSettings.RunAtStartup != ViewModel.RunAtStartup)
@@ -128,6 +127,21 @@ public sealed partial class SettingsGeneralPage : UserControl
         else
             AutoShowOnFOSWCheckBox.IsEnabled = true;
 
+        ViewModel.Modified = true;
+    }
+
+    private void CheckForUpdatesComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        // The constructor's initial selection is not a change.
+        if (!_initialized)
+            return;
+
+        switch (CheckForUpdatesComboBox.SelectedIndex)
+        {
+            case 0: ViewModel.CheckForUpdatesDuration = 30; break;
+            case 1: ViewModel.CheckForUpdatesDuration = 90; break;
+            case 2: ViewModel.CheckForUpdatesDuration = 180; break;
+        }
         ViewModel.Modified = true;
     }
 

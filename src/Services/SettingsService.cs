@@ -173,6 +173,7 @@ namespace Cydenia.Services
             SettingsIndexingViewModel.Folders.AddRange(GetIndexingFolders());
             SettingsIndexingViewModel.FilesExcluded.AddRange(GetIndexingFilesExcluded());
             SettingsIndexingViewModel.FoldersExcluded.AddRange(GetIndexingFoldersExcluded());
+            SettingsIndexingViewModel.FoldersNotExcluded.AddRange(GetIndexingFoldersNotExcluded());
             // The folder and file flags are read separately and cast to different flag enums, so
             // their bit values are never mixed.
             GetIndexingStandardFoldersExcluded(out int flags);
@@ -197,6 +198,7 @@ namespace Cydenia.Services
             SetIndexingFolders(SettingsIndexingViewModel.Folders);
             SetIndexingFilesExcluded(SettingsIndexingViewModel.FilesExcluded);
             SetIndexingFoldersExcluded(SettingsIndexingViewModel.FoldersExcluded);
+            SetIndexingFoldersNotExcluded(SettingsIndexingViewModel.FoldersNotExcluded);
             int flags = 0;
             flags |= SettingsIndexingViewModel.ExcludeHiddenFolders ? (int)StandardFoldersSet.Hidden : 0;
             flags |= SettingsIndexingViewModel.ExcludeSystemFolders ? (int)StandardFoldersSet.System : 0;
