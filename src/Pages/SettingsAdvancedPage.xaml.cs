@@ -42,8 +42,8 @@ public sealed partial class SettingsAdvancedPage : UserControl
         _dataService.SettingsService.SaveSettingsAdvancedViewModel();
         _oldSettings = (SettingsAdvancedViewModel)ViewModel.Clone();
 
-        // A failed copy puts the old folder back in settings.ini, so the app restarts only when
-        // the new folder is set and, if asked, filled.
+        // The app restarts only when the new folder is set and, if asked, the data files are
+        // copied into it.
         if (moveDataFolder && iniService.SetDataFolderPath(ViewModel.DataFolderPath, copyDataFiles is MessageBoxResult.Yes)
             && (!iniService.ShouldCopyDataFilesToNewDataFolderPath || iniService.CopyDataFilesToNewDataFolderPath()))
         {
