@@ -122,7 +122,11 @@ namespace Cydenia.Model
         DateAccessed,
         DateAdded,
         Size,
-        Type
+        Type,
+        /// <summary>
+        /// A menu choice only: back to the tab's default sort. Never stored.
+        /// </summary>
+        Toggle
     }
 
     /// <summary>

@@ -34,6 +34,15 @@ public sealed partial class FilesCategoryPage : Page
     private RadioMenuFlyoutItem SortByTypeItem;
     private ItemsView PinnedResourceItemsView;
 
+    // Menu item tags: a ResourceCommand name, or a page action handled by name.
+    private static readonly string[] _resourceMenuTags = ["OpenCommand", "OpenWithCommand", "ExploreHereCommand", "CommandPromptHereCommand", "Preview",
+        "CutCommand", "CopyCommand", "PasteCommand", "CopyAddressCommand", "RenameCommand", "DeleteCommand", "Pin", "Tags", "Note", "NewFolder",
+        "SelectAll", "UnselectAll", "InvertSelection", "PropertiesCommand"];
+    private static readonly string[] _pinnedMenuTags = ["OpenCommand", "OpenWithCommand", "ExploreHereCommand", "CommandPromptHereCommand",
+        "CopyCommand", "CopyAddressCommand", "Pin", "Tags", "Note", "PropertiesCommand"];
+    private static readonly string[] _sortByTags = ["Name", "Address", "DateAdded", "DateModified", "DateAccessed", "Type", "Size"];
+    private static readonly VirtualKey[] _acceleratorKeys = [VirtualKey.F5, VirtualKey.F2, VirtualKey.Delete];
+
     private void InitializeLayout()
     {
         Loaded += Page_Loaded;
@@ -43,12 +52,21 @@ public sealed partial class FilesCategoryPage : Page
         // from the sender or its arguments.
         for (int i = 0; i < 3; i++)
         {
-            var accelerator = new KeyboardAccelerator();
+            var accelerator = new KeyboardAccelerator { Key = _acceleratorKeys[i] };
             accelerator.Invoked += KeyboardAccelerator_Invoked;
             KeyboardAccelerators.Add(accelerator);
         }
 
         RootGrid = new Grid();
+        RootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        RootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        RootGrid.RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+        RootGrid.RowDefinitions.Add(new RowDefinition());
+        RootGrid.ColumnDefinitions.Add(new ColumnDefinition());
+        for (int i = 0; i < 5; i++)
+        {
+            RootGrid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+        }
         RootGrid.Loaded += RootGrid_Loaded;
         RootGrid.Loading += RootGrid_Loading;
         RootGrid.Unloaded += RootGrid_Unloaded;
@@ -63,7 +81,7 @@ public sealed partial class FilesCategoryPage : Page
         // inserting an item before it moves that field onto a different entry.
         for (int i = 0; i < 19; i++)
         {
-            var item = new MenuFlyoutItem();
+            var item = new MenuFlyoutItem { Tag = _resourceMenuTags[i], Text = $"MenuItem_{_resourceMenuTags[i]}".GetResourceString() };
             item.Click += ResourceContextMenu_Item_Click;
             if (i == 2)
             {
@@ -77,7 +95,7 @@ public sealed partial class FilesCategoryPage : Page
         pinnedResourceContextMenu.Closed += PinnedResourceContextMenu_Closed;
         for (int i = 0; i < 10; i++)
         {
-            var item = new MenuFlyoutItem();
+            var item = new MenuFlyoutItem { Tag = _pinnedMenuTags[i], Text = $"MenuItem_Pinned{_pinnedMenuTags[i]}".GetResourceString() };
             item.Click += PinnedResourceContextMenu_Item_Click;
             pinnedResourceContextMenu.Items.Add(item);
         }
@@ -90,7 +108,7 @@ public sealed partial class FilesCategoryPage : Page
         PinnedResourceItemsView.ItemInvoked += PinnedResourceItemsView_ItemInvoked;
         PinnedPanel.Children.Add(PinnedResourceItemsView);
 
-        FilesListView = new ListView();
+        FilesListView = new ListView { SelectionMode = ListViewSelectionMode.Extended, CanDragItems = true, AllowDrop = true };
         FilesListView.DragStarting += FilesListView_DragStarting;
         FilesListView.DoubleTapped += FilesListView_DoubleTapped;
         FilesListView.RightTapped += FilesListView_RightTapped;
@@ -119,7 +137,7 @@ public sealed partial class FilesCategoryPage : Page
         FolderBreadcrumbControl = new Cydenia.Controls.FolderBreadcrumbControl();
         FolderBreadcrumbControl.AddressChanged += FolderBreadcrumbControl_AddressChanged;
 
-        RefreshButton = new Button();
+        RefreshButton = new Button { Content = new SymbolIcon(Symbol.Refresh) };
         RefreshButton.Click += RefreshButton_Click;
 
         SortMenu = new MenuFlyout();
@@ -128,7 +146,7 @@ public sealed partial class FilesCategoryPage : Page
         // SortByTypeItem. The other five reach SortBy_Click without a field of their own.
         for (int i = 0; i < 7; i++)
         {
-            var item = new RadioMenuFlyoutItem();
+            var item = new RadioMenuFlyoutItem { Tag = _sortByTags[i], GroupName = "SortBy", Text = $"MenuItem_SortBy{_sortByTags[i]}".GetResourceString() };
             item.Click += SortBy_Click;
             if (i == 2)
             {
@@ -144,20 +162,21 @@ public sealed partial class FilesCategoryPage : Page
         // fields at 0–6, order at 7–8 and one plain item at 9.
         for (int i = 0; i < 2; i++)
         {
-            var item = new RadioMenuFlyoutItem();
+            var order = i == 0 ? nameof(SortOrder.Ascending) : nameof(SortOrder.Descending);
+            var item = new RadioMenuFlyoutItem { Tag = order, GroupName = "SortOrder", Text = $"MenuItem_Sort{order}".GetResourceString() };
             item.Click += SortOrder_Click;
             SortMenu.Items.Add(item);
         }
         // This is a plain MenuFlyoutItem, not a radio item, yet it reports to SortBy_Click like
         // the field choices, so that handler receives both item types.
-        var sortMenuItem = new MenuFlyoutItem();
+        var sortMenuItem = new MenuFlyoutItem { Tag = nameof(SortBy.Toggle), Text = "MenuItem_SortDefault".GetResourceString() };
         sortMenuItem.Click += SortBy_Click;
         SortMenu.Items.Add(sortMenuItem);
 
-        SortButton = new Button();
+        SortButton = new Button { Content = new SymbolIcon(Symbol.Sort) };
         SortButton.Flyout = SortMenu;
 
-        NewFolderButton = new Button();
+        NewFolderButton = new Button { Content = new SymbolIcon(Symbol.NewFolder) };
         NewFolderButton.Click += NewFolderButton_Click;
 
         MonitorToggleIcon = new FontIcon();
@@ -167,7 +186,13 @@ public sealed partial class FilesCategoryPage : Page
 
         MoreMenu = new MenuFlyout();
         MoreMenu.Opening += MoreMenu_Opening;
-        MoreButton = new Button();
+        foreach (var tag in new[] { "ShowHidden", "ShowSystem" })
+        {
+            var item = new ToggleMenuFlyoutItem { Tag = tag };
+            item.Click += MoreMenuItem_Click;
+            MoreMenu.Items.Add(item);
+        }
+        MoreButton = new Button { Content = new SymbolIcon(Symbol.More) };
         MoreButton.Flyout = MoreMenu;
 
         // A Grid draws later children above earlier ones where they overlap, so this order sets
@@ -183,6 +208,23 @@ public sealed partial class FilesCategoryPage : Page
         RootGrid.Children.Add(NewFolderButton);
         RootGrid.Children.Add(MonitorToggleButton);
         RootGrid.Children.Add(MoreButton);
+
+        // Breadcrumb on top, then the search box with the buttons, the pinned items, and the list
+        // with the alert and icon over it.
+        Grid.SetColumnSpan(FolderBreadcrumbControl, 6);
+        Grid.SetRow(SearchControl, 1);
+        UIElement[] buttons = [RefreshButton, SortButton, NewFolderButton, MonitorToggleButton, MoreButton];
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            Grid.SetRow(buttons[i], 1);
+            Grid.SetColumn(buttons[i], i + 1);
+        }
+        UIElement[] panels = [PinnedPanel, FilesListView, AlertBox, AppIcon];
+        for (int i = 0; i < panels.Length; i++)
+        {
+            Grid.SetRow(panels[i], i == 0 ? 2 : 3);
+            Grid.SetColumnSpan(panels[i], 6);
+        }
 
         // Content is assigned last, so every handler, including RootGrid's Loading and Loaded, is
         // attached before the tree goes live and no early event is missed.

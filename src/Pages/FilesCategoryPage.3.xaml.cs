@@ -929,6 +929,174 @@ namespace Cydenia.Pages
                 // This always throws, because no element of the page is loaded on demand.
                 throw new global::System.ArgumentException("No unloadable elements to disconnect.");
             }
+
+            public void Loading(global::Microsoft.UI.Xaml.FrameworkElement src, object data)
+            {
+                Initialize();
+            }
+
+            public bool SetDataRoot(object newDataRoot)
+            {
+                bindingsTracking.ReleaseAllListeners();
+                if (newDataRoot != null)
+                {
+                    dataRoot = (FilesCategoryPage)newDataRoot;
+                    return true;
+                }
+                return false;
+            }
+
+            public void SetConverterLookupRoot(global::Microsoft.UI.Xaml.FrameworkElement rootElement)
+            {
+                converterLookupRoot = new global::System.WeakReference<global::Microsoft.UI.Xaml.FrameworkElement>(rootElement);
+            }
+
+            public global::Microsoft.UI.Xaml.Data.IValueConverter LookupConverter(string key)
+            {
+                if (localResources == null)
+                {
+                    converterLookupRoot.TryGetTarget(out global::Microsoft.UI.Xaml.FrameworkElement context);
+                    localResources = context.Resources;
+                    converterLookupRoot = null;
+                }
+                return (global::Microsoft.UI.Xaml.Data.IValueConverter)(localResources.ContainsKey(key) ? localResources[key] : global::Microsoft.UI.Xaml.Application.Current.Resources[key]);
+            }
+
+            // ViewModel and ViewModel.Tab.Type bind once; ViewModel.Tab.Address follows its changes.
+            private void Update_(FilesCategoryPage obj, int phase)
+            {
+                if (obj != null && (phase & (NOT_PHASED | (1 << 0))) != 0)
+                {
+                    Update_ViewModel(obj.ViewModel, phase);
+                }
+            }
+            private void Update_ViewModel(CategoryViewModel obj, int phase)
+            {
+                bindingsTracking.UpdateChildListeners_ViewModel(obj);
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
+                {
+                    XamlBindingSetters.Set_Cydenia_Controls_FileSearchControl_ViewModel(obj71, obj);
+                }
+                if (obj != null)
+                {
+                    Update_ViewModel_Tab(obj.Tab, phase);
+                }
+            }
+            private void Update_ViewModel_Tab(Tab obj, int phase)
+            {
+                bindingsTracking.UpdateChildListeners_ViewModel_Tab(obj);
+                if (obj != null)
+                {
+                    Update_ViewModel_Tab_Address(obj.Address, phase);
+                    Update_ViewModel_Tab_Type(obj.Type, phase);
+                }
+            }
+            private void Update_ViewModel_Tab_Address(string obj, int phase)
+            {
+                if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
+                {
+                    XamlBindingSetters.Set_Cydenia_Controls_FolderBreadcrumbControl_Address(obj72, obj, null);
+                }
+            }
+            private void Update_ViewModel_Tab_Type(TabType obj, int phase)
+            {
+                if ((phase & (NOT_PHASED | (1 << 0))) != 0)
+                {
+                    // The breadcrumb and the new-folder button belong to the browse tab, the monitor
+                    // toggle to the clipboard tab.
+                    var converter = LookupConverter("TabTypeVisibilityConverter");
+                    XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(obj72, (global::Microsoft.UI.Xaml.Visibility)converter.Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), "BrowseTab", null));
+                    XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(obj75, (global::Microsoft.UI.Xaml.Visibility)converter.Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), "BrowseTab", null));
+                    XamlBindingSetters.Set_Microsoft_UI_Xaml_UIElement_Visibility(obj76, (global::Microsoft.UI.Xaml.Visibility)converter.Convert(obj, typeof(global::Microsoft.UI.Xaml.Visibility), "ClipboardTab", null));
+                }
+            }
+
+            [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler", "3.0.0.2511")]
+            [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
+            private class FilesCategoryPage_obj1_BindingsTracking
+            {
+                private global::System.WeakReference<FilesCategoryPage_obj1_Bindings> weakRefToBindingObj;
+                private CategoryViewModel cache_ViewModel = null;
+                private Tab cache_ViewModel_Tab = null;
+
+                public FilesCategoryPage_obj1_BindingsTracking(FilesCategoryPage_obj1_Bindings obj)
+                {
+                    weakRefToBindingObj = new global::System.WeakReference<FilesCategoryPage_obj1_Bindings>(obj);
+                }
+
+                public FilesCategoryPage_obj1_Bindings TryGetBindingObject()
+                {
+                    FilesCategoryPage_obj1_Bindings bindingObject = null;
+                    if (weakRefToBindingObj != null)
+                    {
+                        weakRefToBindingObj.TryGetTarget(out bindingObject);
+                        if (bindingObject == null)
+                        {
+                            weakRefToBindingObj = null;
+                            ReleaseAllListeners();
+                        }
+                    }
+                    return bindingObject;
+                }
+
+                public void ReleaseAllListeners()
+                {
+                    UpdateChildListeners_ViewModel(null);
+                    UpdateChildListeners_ViewModel_Tab(null);
+                }
+
+                public void PropertyChanged_ViewModel(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
+                {
+                    FilesCategoryPage_obj1_Bindings bindings = TryGetBindingObject();
+                    if (bindings != null && sender is CategoryViewModel viewModel && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "Tab"))
+                    {
+                        bindings.Update_ViewModel_Tab(viewModel.Tab, DATA_CHANGED);
+                    }
+                }
+
+                public void PropertyChanged_ViewModel_Tab(object sender, global::System.ComponentModel.PropertyChangedEventArgs e)
+                {
+                    FilesCategoryPage_obj1_Bindings bindings = TryGetBindingObject();
+                    if (bindings != null && sender is Tab tab && (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == "Address"))
+                    {
+                        bindings.Update_ViewModel_Tab_Address(tab.Address, DATA_CHANGED);
+                    }
+                }
+
+                public void UpdateChildListeners_ViewModel(CategoryViewModel obj)
+                {
+                    if (obj != cache_ViewModel)
+                    {
+                        if (cache_ViewModel != null)
+                        {
+                            ((global::System.ComponentModel.INotifyPropertyChanged)cache_ViewModel).PropertyChanged -= PropertyChanged_ViewModel;
+                            cache_ViewModel = null;
+                        }
+                        if (obj != null)
+                        {
+                            cache_ViewModel = obj;
+                            ((global::System.ComponentModel.INotifyPropertyChanged)obj).PropertyChanged += PropertyChanged_ViewModel;
+                        }
+                    }
+                }
+
+                public void UpdateChildListeners_ViewModel_Tab(Tab obj)
+                {
+                    if (obj != cache_ViewModel_Tab)
+                    {
+                        if (cache_ViewModel_Tab != null)
+                        {
+                            ((global::System.ComponentModel.INotifyPropertyChanged)cache_ViewModel_Tab).PropertyChanged -= PropertyChanged_ViewModel_Tab;
+                            cache_ViewModel_Tab = null;
+                        }
+                        if (obj != null)
+                        {
+                            cache_ViewModel_Tab = obj;
+                            ((global::System.ComponentModel.INotifyPropertyChanged)obj).PropertyChanged += PropertyChanged_ViewModel_Tab;
+                        }
+                    }
+                }
+            }
         }
     };
 }

@@ -4,6 +4,51 @@ public sealed partial class FilesCategoryPage : Page
 {
     NameEditMode _nameEditMode;
 
+    private readonly DataService _dataService;
+    private readonly ResourceService _resourceService;
+    private ListView? _activeListView;
+    private int _firstVisibleIndex = -1;
+    private int _lastVisibleIndex = -1;
+    private long _controlKeyUpTicks;
+    private const int _openShortcutKeyElapsedLimitMs = 1500;
+    private string _listViewSearchText = "";
+    private string _lastSelectedAddress;
+    private Cydenia.ViewModel.ResourceItemViewModel? _lastIconItem;
+    private Windows.Foundation.Point _dragOverPoint;
+    private string _openShortcutKeyed = "";
+
+    /// <summary>
+    /// The tab shown by this page. It is set by the creator before the page is loaded.
+    /// </summary>
+    public CategoryViewModel ViewModel { get; set; }
+
+    public Cydenia.ViewModel.ResourceItemViewModel? LastSelectedItem { get; private set; }
+
+    public event EventHandler<StatusChangedEventArgs>? StatusChanged;
+    public event EventHandler<ListViewItemSelectionChangedEventArgs>? ListViewItemSelectionChanged;
+
+    /// <summary>
+    /// The open shortcut typed so far (prefix plus digits), shown as a status indicator.
+    /// </summary>
+    public string OpenShortcutKeyed
+    {
+        get => _openShortcutKeyed;
+        set
+        {
+            _openShortcutKeyed = value;
+            StatusChanged?.Invoke(this, new StatusChangedEventArgs { IndicatorStatusMessage = value });
+        }
+    }
+
+    public FilesCategoryPage()
+    {
+        _dataService = (DataService)App.DiServiceProvider.GetService(typeof(DataService));
+        _resourceService = new ResourceService(Cydenia.Model.Globals.App.MainWindow.Handle, _dataService);
+        InitializeLayout();
+        InitializeBindings();
+        _dataService.ClipsService.MonitoringChanged += (s, e) => DispatcherQueue.TryEnqueue(UpdateMonitorToggleIcon);
+    }
+
     private void MonitorToggleButton_Click(object sender, RoutedEventArgs e)
     {
         // Applies the new state, stores it in settings, then mirrors it into the settings view
@@ -677,5 +722,649 @@ public sealed partial class FilesCategoryPage : Page
         // ResetOpenShortcutText from touching items.
         _lastVisibleIndex = -1;
         _firstVisibleIndex = -1;
+    }
+
+    private void Page_Loaded(object sender, RoutedEventArgs e)
+    {
+        Cydenia.Model.Globals.App.MainWindow.PageLoaded(this);
+    }
+
+    private void Page_Unloaded(object sender, RoutedEventArgs e)
+    {
+        Bindings?.StopTracking();
+        Cydenia.Model.Globals.App.MainWindow.PageUnloaded(this);
+    }
+
+    private void RootGrid_Loading(FrameworkElement sender, object args)
+    {
+        FilesListView.ItemsSource = ViewModel.Resources;
+    }
+
+    private void RootGrid_Loaded(object sender, RoutedEventArgs e)
+    {
+        // The pinned items view builds its repeater with its template, so the repeater can be
+        // joined only now, before the first list is loaded into it.
+        if (PinnedResourceItemsView.ScrollView?.Content is ItemsRepeater repeater)
+        {
+            repeater.ElementPrepared -= PinnedRepeater_ElementPrepared;
+            repeater.ElementPrepared += PinnedRepeater_ElementPrepared;
+        }
+        RefreshList(true, true);
+        UpdateUIOnRefresh();
+    }
+
+    private void RootGrid_Unloaded(object sender, RoutedEventArgs e)
+    {
+        _resourceService.CleanupDragDropTempFiles();
+    }
+
+    private void RootGrid_GotFocus(object sender, RoutedEventArgs e)
+    {
+        // The number labels belong to the list; focus moving elsewhere clears them.
+        if (e.OriginalSource is not ListViewItem && !string.IsNullOrEmpty(OpenShortcutKeyed))
+        {
+            ResetOpenShortcutText();
+        }
+    }
+
+    private async void KeyboardAccelerator_Invoked(KeyboardAccelerator sender, KeyboardAcceleratorInvokedEventArgs args)
+    {
+        bool inList = FocusManager.GetFocusedElement(XamlRoot) is ListViewItem;
+        args.Handled = true;
+        switch (sender.Key)
+        {
+            case Windows.System.VirtualKey.F5:
+                RefreshList(true, true);
+                break;
+            case Windows.System.VirtualKey.F2 when inList && ViewModel.Tab.Type != TabType.ClipboardTab:
+                BeginRename(NameEditMode.Rename);
+                break;
+            case Windows.System.VirtualKey.Delete when inList:
+                await RunDeleteCommand();
+                break;
+            default:
+                args.Handled = false;
+                break;
+        }
+    }
+
+    private void FilesListView_ProcessKeyboardAccelerators(UIElement sender, ProcessKeyboardAcceleratorEventArgs args)
+    {
+        // While a name is edited, keys such as Delete and F2 belong to the text box.
+        if (_nameEditMode != NameEditMode.None)
+        {
+            args.Handled = true;
+        }
+    }
+
+    private void RefreshList(bool keepPosition, bool refreshPinned)
+    {
+        if (keepPosition)
+        {
+            SaveListViewItemPosition();
+        }
+        var browsing = ViewModel.Tab.Type == TabType.BrowseTab;
+        var resources = _dataService.LookupResources(ViewModel.Tab, SearchControl.GetSearchText() ?? "") ?? [];
+        ViewModel.Resources.Clear();
+        foreach (var item in Cydenia.ViewModel.ResourceItemViewModel.CreateFromResources(resources, browsing))
+        {
+            ViewModel.Resources.Add(item);
+        }
+        if (refreshPinned)
+        {
+            // The browse tab lists one folder and has no pinned items.
+            var pinned = browsing ? null : _dataService.LookupResources(ViewModel.Tab, AppConstants.PINNED_TAG_NAME);
+            PinnedResourceItemsView.ItemsSource = Cydenia.ViewModel.ResourceItemViewModel.CreateFromResources(pinned ?? [], false);
+            PinnedPanel.Visibility = pinned?.Any() == true ? Visibility.Visible : Visibility.Collapsed;
+        }
+        ViewModel.RefreshPending = false;
+        if (keepPosition)
+        {
+            RestoreListViewItemPosition();
+        }
+        StatusChanged?.Invoke(this, new StatusChangedEventArgs { CountStatusMessage = string.Format("Status_ItemsCount".GetResourceString(), ViewModel.Resources.Count) });
+    }
+
+    private void UpdateUIOnRefresh()
+    {
+        var type = ViewModel.Tab.Type;
+        if (type == TabType.BrowseTab)
+        {
+            FolderBreadcrumbControl.Update(ViewModel.Tab.Address);
+        }
+        MoreButton.Visibility = type == TabType.ClipboardTab ? Visibility.Collapsed : Visibility.Visible;
+        // In paste-clip mode a click on a clip pastes it, as invoking a pinned clip does.
+        FilesListView.IsItemClickEnabled = type == TabType.ClipboardTab && Cydenia.Model.Globals.App.MainWindow.PasteClipMode;
+        UpdateMonitorToggleIcon();
+
+        // The More menu's toggles show whether hidden and system items are indexed.
+        _dataService.SettingsService.GetIndexingStandardFilesExcluded(out int files);
+        _dataService.SettingsService.GetIndexingStandardFoldersExcluded(out int folders);
+        int excluded = type == TabType.FilesTab ? files : type == TabType.FoldersTab ? folders : files & folders;
+        foreach (var item in MoreMenu.Items.OfType<ToggleMenuFlyoutItem>())
+        {
+            var flag = (string)item.Tag == "ShowHidden" ? (int)StandardFoldersSet.Hidden : (int)StandardFoldersSet.System;
+            item.IsChecked = (excluded & flag) == 0;
+        }
+    }
+
+    private void UpdateMonitorToggleIcon()
+    {
+        bool monitoring = _dataService.ClipsService.IsMonitoring;
+        MonitorToggleIcon.Glyph = monitoring ? "\uE769" : "\uE768";
+        ToolTipService.SetToolTip(MonitorToggleButton, (monitoring ? "Tooltip_PauseMonitoring" : "Tooltip_ResumeMonitoring").GetResourceString());
+    }
+
+    private void MoreMenuItem_Click(object sender, RoutedEventArgs e)
+    {
+        // Showing hidden or system items means no longer excluding them from the index, for files,
+        // folders or both as the tab lists them.
+        var item = (ToggleMenuFlyoutItem)sender;
+        var flag = (string)item.Tag == "ShowHidden" ? (int)StandardFoldersSet.Hidden : (int)StandardFoldersSet.System;
+        var type = ViewModel.Tab.Type;
+        if (type != TabType.FoldersTab)
+        {
+            _dataService.SettingsService.GetIndexingStandardFilesExcluded(out int files);
+            _dataService.SettingsService.SetIndexingStandardFilesExcluded(item.IsChecked ? files & ~flag : files | flag);
+        }
+        if (type != TabType.FilesTab)
+        {
+            _dataService.SettingsService.GetIndexingStandardFoldersExcluded(out int folders);
+            _dataService.SettingsService.SetIndexingStandardFoldersExcluded(item.IsChecked ? folders & ~flag : folders | flag);
+        }
+        RefreshList(true, true);
+    }
+
+    private void SetSearchText(string text)
+    {
+        SearchControl.SetSearchText(text);
+    }
+
+    private bool IsOpenShortcutKeyedValid()
+    {
+        return GetOpenShortcutIndex() >= 0;
+    }
+
+    /// <summary>
+    /// The list index that the typed number stands for, or -1 when the number is missing or
+    /// outside the labelled range.
+    /// </summary>
+    private int GetOpenShortcutIndex()
+    {
+        if (string.IsNullOrEmpty(OpenShortcutKeyed) || !OpenShortcutKeyed.StartsWith(AppConstants.OPEN_SHORTCUT_PREFIX)
+            || !int.TryParse(OpenShortcutKeyed.Substring(AppConstants.OPEN_SHORTCUT_PREFIX.Length), out int number))
+        {
+            return -1;
+        }
+        int index = _firstVisibleIndex + number - 1;
+        return number >= 1 && _firstVisibleIndex >= 0 && index <= _lastVisibleIndex && index < FilesListView.Items.Count ? index : -1;
+    }
+
+    private List<Cydenia.ViewModel.ResourceItemViewModel> GetSelectedItems()
+    {
+        return FilesListView.SelectedItems.Cast<Cydenia.ViewModel.ResourceItemViewModel>().ToList();
+    }
+
+    /// <summary>
+    /// Runs a command on the given items; with none given, on the item picked by the typed open
+    /// shortcut, or else on the selection.
+    /// </summary>
+    private async Task<bool> RunCommandFromListView(ResourceCommand command, List<Cydenia.ViewModel.ResourceItemViewModel>? items)
+    {
+        int shortcutIndex = GetOpenShortcutIndex();
+        items ??= shortcutIndex >= 0 ? [(Cydenia.ViewModel.ResourceItemViewModel)FilesListView.Items[shortcutIndex]] : GetSelectedItems();
+        if (items.Count == 0)
+        {
+            return false;
+        }
+        var first = items[0];
+        if (first.IsClipboard && command == ResourceCommand.OpenCommand && Cydenia.Model.Globals.App.MainWindow.PasteClipMode)
+        {
+            await PasteClipToPreviousApp(items);
+            return true;
+        }
+        if (first.IsClipboard && (command == ResourceCommand.OpenCommand || command == ResourceCommand.CopyCommand))
+        {
+            return _dataService.ClipsService.LoadClipToClipboard(first.Resource);
+        }
+        // Opening a folder in the browse tab goes into it.
+        if (command == ResourceCommand.OpenCommand && first.Resource.Folder && ViewModel.Tab.Type == TabType.BrowseTab)
+        {
+            FolderBreadcrumbControl.Update(first.Address, raiseEvent: true, addToFolderHistory: true);
+            return true;
+        }
+        var resources = items.Select(it => it.Resource).ToList();
+        bool ret = await _resourceService.RunCommand(command, resources, null);
+        if (ret && command == ResourceCommand.OpenCommand)
+        {
+            foreach (var r in resources.Where(r => r.Id > 0))
+            {
+                _dataService.FilesRepository.MarkFileFolderAsAccessed(r);
+            }
+        }
+        return ret;
+    }
+
+    private Task<bool> RunCommandOnResource(ResourceCommand command, Cydenia.ViewModel.ResourceItemViewModel item)
+    {
+        return RunCommandFromListView(command, [item]);
+    }
+
+    /// <summary>
+    /// Clips are deleted from the clips file after a confirmation; files and folders go to the
+    /// recycle bin through the shell, which asks itself, and those gone are dropped from the data.
+    /// </summary>
+    private async Task RunDeleteCommand()
+    {
+        var items = GetSelectedItems();
+        if (items.Count == 0)
+        {
+            return;
+        }
+        var resources = items.Select(it => it.Resource).ToList();
+        if (items[0].IsClipboard)
+        {
+            if (await Cydenia.Dialogs.MessageBox.Show(string.Format("Message_DeleteClips".GetResourceString(), items.Count), "Title_Delete".GetResourceString(),
+                    Cydenia.Dialogs.MessageBoxType.YesNo, this) != Cydenia.Dialogs.MessageBoxResult.Yes)
+            {
+                return;
+            }
+        }
+        else if (!await _resourceService.RunCommand(ResourceCommand.DeleteCommand, resources, null))
+        {
+            return;
+        }
+        foreach (var r in resources.Where(r => r.Category == ResourceCategory.Clipboard || (!File.Exists(r.Address) && !Directory.Exists(r.Address))))
+        {
+            _dataService.DeleteResource(r);
+        }
+        RefreshList(true, true);
+    }
+
+    private async Task PasteClipToPreviousApp(List<Cydenia.ViewModel.ResourceItemViewModel> items)
+    {
+        if (_dataService.ClipsService.LoadClipToClipboard(items[0].Resource))
+        {
+            Cydenia.Model.Globals.App.MainWindow.PasteToPreviousApp();
+        }
+    }
+
+    private void BeginRename(NameEditMode mode)
+    {
+        if (FilesListView.ContainerFromItem(FilesListView.SelectedItem) is not ListViewItem { ContentTemplateRoot: FrameworkElement root }
+            || root.FindName("c37") is not TextBox textBox)
+        {
+            return;
+        }
+        _nameEditMode = mode;
+        ((UIElement)root.FindName("c38")).Visibility = Visibility.Collapsed;
+        textBox.Visibility = Visibility.Visible;
+        textBox.Focus(FocusState.Programmatic);
+        textBox.SelectAll();
+    }
+
+    private void RenameTextBox_KeyDown(object sender, KeyRoutedEventArgs e)
+    {
+        if (e.Key == Windows.System.VirtualKey.Enter || e.Key == Windows.System.VirtualKey.Escape)
+        {
+            e.Handled = true;
+            EndRename((TextBox)sender, e.Key == Windows.System.VirtualKey.Enter);
+        }
+    }
+
+    private void RenameTextBox_LostFocus(object sender, RoutedEventArgs e)
+    {
+        EndRename((TextBox)sender, true);
+    }
+
+    /// <summary>
+    /// A new folder is created on disk only here, under the name typed; a cancelled one just
+    /// leaves the list. A rename goes through the shell, then the data.
+    /// </summary>
+    private async void EndRename(TextBox textBox, bool commit)
+    {
+        var mode = _nameEditMode;
+        if (mode == NameEditMode.None)
+        {
+            return;
+        }
+        _nameEditMode = NameEditMode.None;
+        textBox.Visibility = Visibility.Collapsed;
+        ((UIElement)textBox.FindName("c38")).Visibility = Visibility.Visible;
+        var item = (Cydenia.ViewModel.ResourceItemViewModel)textBox.DataContext;
+        string name = textBox.Text.Trim();
+        string address = Path.Combine(Path.GetDirectoryName(item.Address.TrimEnd('\\')) ?? "", name);
+        if (mode == NameEditMode.NewFolder)
+        {
+            if (commit && name.Length > 0)
+            {
+                Directory.CreateDirectory(address);
+            }
+            RefreshList(true, true);
+            return;
+        }
+        if (commit && name.Length > 0 && name != item.Name)
+        {
+            var to = new Resource { Name = name, Address = address, Folder = item.Resource.Folder, Category = item.Resource.Category, Type = item.Resource.Type };
+            if (await _resourceService.RunCommand(ResourceCommand.RenameCommand, [item.Resource], [to]))
+            {
+                _dataService.FilesService.RenameFileFolder(item.Resource, to);
+                item.Name = name;
+                item.Address = address;
+                return;
+            }
+        }
+        textBox.Text = item.Name;
+    }
+
+    private void FilesListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+        LastSelectedItem = FilesListView.SelectedItem as Cydenia.ViewModel.ResourceItemViewModel;
+        ListViewItemSelectionChanged?.Invoke(this, new ListViewItemSelectionChangedEventArgs { SelectedItems = GetSelectedItems() });
+    }
+
+    private async void FilesListView_DoubleTapped(object sender, DoubleTappedRoutedEventArgs e)
+    {
+        if (_nameEditMode == NameEditMode.None && (e.OriginalSource as FrameworkElement)?.DataContext is Cydenia.ViewModel.ResourceItemViewModel)
+        {
+            await RunCommandFromListView(ResourceCommand.OpenCommand, null);
+        }
+    }
+
+    private async void FilesListView_ItemClick(object sender, ItemClickEventArgs e)
+    {
+        if (e.ClickedItem is Cydenia.ViewModel.ResourceItemViewModel item)
+        {
+            await RunCommandOnResource(ResourceCommand.OpenCommand, item);
+        }
+    }
+
+    private void FilesListView_RightTapped(object sender, RightTappedRoutedEventArgs e)
+    {
+        if ((e.OriginalSource as FrameworkElement)?.DataContext is Cydenia.ViewModel.ResourceItemViewModel)
+        {
+            SelectListViewItemFromButton(e.OriginalSource);
+            ResourceItemContextMenu.ShowAt(FilesListView, new Microsoft.UI.Xaml.Controls.Primitives.FlyoutShowOptions { Position = e.GetPosition(FilesListView) });
+            e.Handled = true;
+        }
+    }
+
+    private void ResourceMenuFlyout_Opening(object sender, object e)
+    {
+        _activeListView = FilesListView;
+        var type = ViewModel.Tab.Type;
+        var items = GetSelectedItems();
+        foreach (var item in ResourceItemContextMenu.Items.OfType<MenuFlyoutItem>())
+        {
+            var tag = (string)item.Tag;
+            // Clips have no shell verbs and no place on disk; a new folder only exists in the
+            // browse tab.
+            bool shown = type != TabType.ClipboardTab || tag is not ("OpenWithCommand" or "CommandPromptHereCommand" or "CutCommand" or "PasteCommand"
+                or "CopyAddressCommand" or "RenameCommand" or "PropertiesCommand");
+            item.Visibility = shown && (tag != "NewFolder" || type == TabType.BrowseTab) ? Visibility.Visible : Visibility.Collapsed;
+        }
+        ExploreHereMenuItem.Visibility = type == TabType.ClipboardTab ? Visibility.Collapsed : Visibility.Visible;
+        var pin = ResourceItemContextMenu.Items.OfType<MenuFlyoutItem>().First(it => (string)it.Tag == "Pin");
+        pin.Text = (items.Any(it => !it.Resource.Pinned) ? "MenuItem_Pin" : "MenuItem_Unpin").GetResourceString();
+    }
+
+    private void ResourceMenuFlyout_Opened(object sender, object e)
+    {
+        ShowListViewItemIcons(null, false);
+    }
+
+    private void ResourceMenuFlyout_Closed(object sender, object e)
+    {
+        (FilesListView.ContainerFromItem(FilesListView.SelectedItem) as ListViewItem)?.Focus(FocusState.Programmatic);
+    }
+
+    private async void ResourceContextMenu_Item_Click(object sender, RoutedEventArgs e)
+    {
+        var tag = (string)((MenuFlyoutItem)sender).Tag;
+        var items = GetSelectedItems();
+        switch (tag)
+        {
+            case "Preview":
+                Cydenia.Model.Globals.App.MainWindow.ShowPreviewWindow(false);
+                break;
+            case "Pin":
+                await TogglePinned(items);
+                break;
+            case "Tags":
+                await EditTags(items);
+                break;
+            case "Note":
+                Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
+                break;
+            case "NewFolder":
+                NewFolderButton_Click(sender, e);
+                break;
+            case "RenameCommand":
+                BeginRename(NameEditMode.Rename);
+                break;
+            case "DeleteCommand":
+                await RunDeleteCommand();
+                break;
+            case "SelectAll":
+                FilesListView.SelectAll();
+                break;
+            case "UnselectAll":
+                FilesListView.SelectedItems.Clear();
+                break;
+            case "InvertSelection":
+                foreach (var item in ViewModel.Resources)
+                {
+                    if (items.Contains(item))
+                        FilesListView.SelectedItems.Remove(item);
+                    else
+                        FilesListView.SelectedItems.Add(item);
+                }
+                break;
+            case "PasteCommand":
+                // Pasting into the browsed folder itself when nothing is selected.
+                var targets = items.Count > 0 ? items.Select(it => it.Resource) : [new Resource { Address = ViewModel.Tab.Address, Folder = true }];
+                await _resourceService.RunCommand(ResourceCommand.PasteCommand, null, targets);
+                RefreshList(true, true);
+                break;
+            default:
+                await RunCommandFromListView(Enum.Parse<ResourceCommand>(tag), items);
+                break;
+        }
+    }
+
+    private async Task TogglePinned(List<Cydenia.ViewModel.ResourceItemViewModel> items)
+    {
+        bool pin = items.Any(it => !it.Resource.Pinned);
+        foreach (var item in items)
+        {
+            item.Resource.Pinned = pin;
+            _dataService.AddUpdatePinned(item.Resource);
+        }
+        RefreshList(true, true);
+    }
+
+    private void PinnedResourceContextMenu_Opening(object sender, object e)
+    {
+        // Over empty space the menu acts on the pinned item that has focus, if any.
+        var index = PinnedResourceItemsView.CurrentItemIndex;
+        var pinned = PinnedResourceItemsView.ItemsSource as List<Cydenia.ViewModel.ResourceItemViewModel>;
+        var item = index >= 0 && pinned != null && index < pinned.Count ? pinned[index] : null;
+        foreach (var menuItem in ((MenuFlyout)sender).Items)
+        {
+            menuItem.DataContext = item;
+            menuItem.IsEnabled = item != null;
+        }
+    }
+
+    private void PinnedResourceContextMenu_Closed(object sender, object e)
+    {
+        foreach (var menuItem in ((MenuFlyout)sender).Items)
+        {
+            menuItem.DataContext = null;
+        }
+    }
+
+    private async void PinnedResourceContextMenu_Item_Click(object sender, RoutedEventArgs e)
+    {
+        var menuItem = (MenuFlyoutItem)sender;
+        if (menuItem.DataContext is not Cydenia.ViewModel.ResourceItemViewModel item)
+        {
+            return;
+        }
+        switch ((string)menuItem.Tag)
+        {
+            case "Pin":
+                await TogglePinned([item]);
+                break;
+            case "Tags":
+                await EditTags([item]);
+                break;
+            case "Note":
+                ListViewItemSelectionChanged?.Invoke(this, new ListViewItemSelectionChangedEventArgs { SelectedItems = [item] });
+                Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
+                break;
+            default:
+                await RunCommandOnResource(Enum.Parse<ResourceCommand>((string)menuItem.Tag), item);
+                break;
+        }
+    }
+
+    private void FilesListView_DragItemsStarting(object sender, DragItemsStartingEventArgs e)
+    {
+        var resources = e.Items.Cast<Cydenia.ViewModel.ResourceItemViewModel>().Select(it => it.Resource).ToList();
+        e.Data.RequestedOperation = Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy | Windows.ApplicationModel.DataTransfer.DataPackageOperation.Move
+            | Windows.ApplicationModel.DataTransfer.DataPackageOperation.Link;
+        // The data is filled in when a target asks for it, as building it is asynchronous.
+        e.Data.SetDataProvider(Windows.ApplicationModel.DataTransfer.StandardDataFormats.StorageItems, async request =>
+        {
+            var deferral = request.GetDeferral();
+            var package = new Windows.ApplicationModel.DataTransfer.DataPackage();
+            if (await _resourceService.ResourcesToDataPackage(package, resources, e.Data.RequestedOperation))
+            {
+                request.SetData(await package.GetView().GetStorageItemsAsync());
+            }
+            deferral.Complete();
+        });
+    }
+
+    private void FilesListView_DragStarting(UIElement sender, DragStartingEventArgs args)
+    {
+        args.AllowedOperations = Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy | Windows.ApplicationModel.DataTransfer.DataPackageOperation.Move
+            | Windows.ApplicationModel.DataTransfer.DataPackageOperation.Link;
+    }
+
+    private void FilesListView_DragItemsCompleted(ListViewBase sender, DragItemsCompletedEventArgs args)
+    {
+        _resourceService.CleanupDragDropTempFiles();
+        if (args.DropResult == Windows.ApplicationModel.DataTransfer.DataPackageOperation.Move)
+        {
+            RefreshList(true, true);
+        }
+    }
+
+    private void FilesListView_DropCompleted(UIElement sender, DropCompletedEventArgs args)
+    {
+        _resourceService.CleanupDragDropTempFiles();
+    }
+
+    private void FilesListView_DragEnter(object sender, DragEventArgs e)
+    {
+        FilesListView_DragOver(sender, e);
+    }
+
+    /// <summary>
+    /// A dragged tag links to the item under the cursor; files go into a folder item as the keys
+    /// choose, or are added to the list anywhere else.
+    /// </summary>
+    private void FilesListView_DragOver(object sender, DragEventArgs e)
+    {
+        _dragOverPoint = e.GetPosition(null);
+        var item = GetResourceItemFromCursorPos(sender);
+        if (Cydenia.Model.Globals.App.AppViewModel.DraggedTag != null)
+        {
+            e.AcceptedOperation = item != null ? Windows.ApplicationModel.DataTransfer.DataPackageOperation.Link : Windows.ApplicationModel.DataTransfer.DataPackageOperation.None;
+        }
+        else if (e.DataView.Contains(Windows.ApplicationModel.DataTransfer.StandardDataFormats.StorageItems))
+        {
+            e.AcceptedOperation = item?.Resource.Folder == true ? GetOperationFromKeyStates(e.Modifiers) : Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy;
+        }
+    }
+
+    private void FilesListView_Drop(object sender, DragEventArgs e)
+    {
+        gridResources_Drop(sender, e);
+    }
+
+    private Cydenia.ViewModel.ResourceItemViewModel? GetResourceItemFromCursorPos(object sender)
+    {
+        return Microsoft.UI.Xaml.Media.VisualTreeHelper.FindElementsInHostCoordinates(_dragOverPoint, (UIElement)sender)
+            .OfType<ListViewItem>().FirstOrDefault()?.Content as Cydenia.ViewModel.ResourceItemViewModel;
+    }
+
+    private static Windows.ApplicationModel.DataTransfer.DataPackageOperation GetOperationFromKeyStates(Windows.ApplicationModel.DataTransfer.DragDrop.DragDropModifiers modifiers)
+    {
+        var shift = modifiers.HasFlag(Windows.ApplicationModel.DataTransfer.DragDrop.DragDropModifiers.Shift);
+        var control = modifiers.HasFlag(Windows.ApplicationModel.DataTransfer.DragDrop.DragDropModifiers.Control);
+        if (modifiers.HasFlag(Windows.ApplicationModel.DataTransfer.DragDrop.DragDropModifiers.Alt) || (shift && control))
+            return Windows.ApplicationModel.DataTransfer.DataPackageOperation.Link;
+        return shift ? Windows.ApplicationModel.DataTransfer.DataPackageOperation.Move : Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy;
+    }
+
+    private void SearchControl_QuerySubmitted(object? sender, EventArgs e)
+    {
+        RefreshList(false, false);
+    }
+
+    private void SearchControl_DownKeyPressed(object? sender, EventArgs e)
+    {
+        if (FilesListView.Items.Count == 0)
+        {
+            return;
+        }
+        if (FilesListView.SelectedIndex < 0)
+        {
+            FilesListView.SelectedIndex = 0;
+        }
+        (FilesListView.ContainerFromIndex(FilesListView.SelectedIndex) as ListViewItem)?.Focus(FocusState.Keyboard);
+    }
+
+    /// <summary>
+    /// The open shortcut also works from the search box: Ctrl labels the items and Ctrl with
+    /// digits opens one. Other keys stay with the box.
+    /// </summary>
+    private void SearchControl_KeyDown(object sender, KeyRoutedEventArgs e)
+    {
+        if (e.Key == Windows.System.VirtualKey.Control)
+        {
+            FilesListView_KeyDown(sender, e);
+        }
+    }
+
+    private void SearchControl_KeyUp(object sender, KeyRoutedEventArgs e)
+    {
+        bool digit = (e.Key >= Windows.System.VirtualKey.Number0 && e.Key <= Windows.System.VirtualKey.Number9)
+            || (e.Key >= Windows.System.VirtualKey.NumberPad0 && e.Key <= Windows.System.VirtualKey.NumberPad9);
+        if (e.Key == Windows.System.VirtualKey.Control || (digit && Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Control)))
+        {
+            FilesListView_KeyUp(sender, e);
+        }
+    }
+
+    private void PinnedRepeater_ElementPrepared(ItemsRepeater sender, ItemsRepeaterElementPreparedEventArgs args)
+    {
+        JoinTemplate(8, 21, (FrameworkElement)args.Element, sender.ItemsSourceView.GetAt(args.Index), args.Index);
+    }
+
+    private void TagsRepeater_ElementPrepared(ItemsRepeater sender, ItemsRepeaterElementPreparedEventArgs args)
+    {
+        JoinTemplate(44, 47, (FrameworkElement)args.Element, sender.ItemsSourceView.GetAt(args.Index), args.Index);
+    }
+
+    private void FilesListView_ContainerContentChanging(ListViewBase sender, ContainerContentChangingEventArgs args)
+    {
+        if (!args.InRecycleQueue && args.Phase == 0 && args.ItemContainer.ContentTemplateRoot is FrameworkElement root)
+        {
+            JoinTemplate(23, 42, root, args.Item, args.ItemIndex);
+        }
     }
 }

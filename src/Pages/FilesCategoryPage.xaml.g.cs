@@ -93,6 +93,213 @@ namespace Cydenia.Pages
                 }
                 obj.Background = value;
             }
+            public static void Set_Microsoft_UI_Xaml_UIElement_Visibility(global::Microsoft.UI.Xaml.UIElement obj, global::Microsoft.UI.Xaml.Visibility value)
+            {
+                obj.Visibility = value;
+            }
+            public static void Set_Microsoft_UI_Xaml_FrameworkElement_DataContext(global::Microsoft.UI.Xaml.FrameworkElement obj, global::System.Object value, global::System.String targetNullValue)
+            {
+                if (value == null && targetNullValue != null)
+                {
+                    value = global::Microsoft.UI.Xaml.Markup.XamlBindingHelper.ConvertValue(typeof(global::System.Object), targetNullValue);
+                }
+                obj.DataContext = value;
+            }
+            public static void Set_Cydenia_Controls_FolderBreadcrumbControl_Address(global::Cydenia.Controls.FolderBreadcrumbControl obj, global::System.String value, global::System.String targetNullValue)
+            {
+                if (value == null && targetNullValue != null)
+                {
+                    value = targetNullValue;
+                }
+                obj.Address = value;
+            }
+            public static void Set_Cydenia_Controls_FileSearchControl_ViewModel(global::Cydenia.Controls.FileSearchControl obj, global::Cydenia.ViewModel.CategoryViewModel value)
+            {
+                obj.ViewModel = value;
+            }
+        }
+
+        private interface IFilesCategoryPage_Bindings
+        {
+            void Initialize();
+            void Update();
+            void StopTracking();
+            void DisconnectUnloadedObject(int connectionId);
+        }
+
+        private IFilesCategoryPage_Bindings Bindings;
+        private global::Microsoft.UI.Xaml.DataTemplate _tagTemplate;
+
+        // The item templates. Each element with bindings or events is named c<connection id>, so
+        // JoinTemplate can hand it to the page and to the template's bindings object.
+        private const string TemplateNamespaces = "xmlns=\"http://schemas.microsoft.com/winfx/2006/xaml/presentation\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\" xmlns:controls=\"using:Cydenia.Controls\"";
+
+        private const string PinnedItemTemplateXaml = "<DataTemplate " + TemplateNamespaces + "><ItemContainer x:Name=\"c8\"><ItemContainer.ContextFlyout><MenuFlyout>"
+            + "<MenuFlyoutItem x:Name=\"c10\"/><MenuFlyoutItem x:Name=\"c11\"/><MenuFlyoutItem x:Name=\"c12\"/><MenuFlyoutItem x:Name=\"c13\"/><MenuFlyoutItem x:Name=\"c14\"/>"
+            + "<MenuFlyoutItem x:Name=\"c15\"/><MenuFlyoutItem x:Name=\"c16\"/><MenuFlyoutItem x:Name=\"c17\"/><MenuFlyoutItem x:Name=\"c18\"/><MenuFlyoutItem x:Name=\"c19\"/>"
+            + "</MenuFlyout></ItemContainer.ContextFlyout><controls:HandCursorFrame x:Name=\"c20\" Padding=\"8,4\">"
+            + "<TextBlock x:Name=\"c21\" MaxWidth=\"160\" TextTrimming=\"CharacterEllipsis\"/></controls:HandCursorFrame></ItemContainer></DataTemplate>";
+
+        private const string ResourceItemTemplateXaml = "<DataTemplate " + TemplateNamespaces + "><Grid x:Name=\"c23\" Background=\"Transparent\" ColumnSpacing=\"8\" Padding=\"0,2\">"
+            + "<Grid.ColumnDefinitions><ColumnDefinition Width=\"Auto\"/><ColumnDefinition/><ColumnDefinition Width=\"Auto\"/><ColumnDefinition Width=\"Auto\"/><ColumnDefinition Width=\"Auto\"/></Grid.ColumnDefinitions>"
+            + "<Grid Width=\"32\" Height=\"32\"><Border x:Name=\"c24\" BorderBrush=\"{ThemeResource ControlStrokeColorDefaultBrush}\"><Image x:Name=\"c42\"/></Border>"
+            + "<Viewbox x:Name=\"c25\" Width=\"20\" Height=\"20\"><FontIcon x:Name=\"c41\"/></Viewbox>"
+            + "<Frame x:Name=\"c26\" HorizontalAlignment=\"Left\" VerticalAlignment=\"Top\" Padding=\"3,0\" Background=\"{ThemeResource AccentFillColorDefaultBrush}\">"
+            + "<TextBlock x:Name=\"c40\" FontSize=\"11\" Foreground=\"{ThemeResource TextOnAccentFillColorPrimaryBrush}\"/></Frame></Grid>"
+            + "<StackPanel Grid.Column=\"1\" VerticalAlignment=\"Center\"><TextBlock x:Name=\"c38\" TextTrimming=\"CharacterEllipsis\"/><TextBox x:Name=\"c37\" Visibility=\"Collapsed\"/>"
+            + "<Grid><TextBlock x:Name=\"c29\" Opacity=\"0.7\" TextTrimming=\"CharacterEllipsis\"/><Rectangle x:Name=\"c30\" Fill=\"Transparent\"/></Grid></StackPanel>"
+            + "<StackPanel Grid.Column=\"2\" Orientation=\"Horizontal\" Spacing=\"8\" VerticalAlignment=\"Center\"><Rectangle x:Name=\"c32\" Width=\"1\" Fill=\"{ThemeResource DividerStrokeColorDefaultBrush}\"/>"
+            + "<ItemsRepeater x:Name=\"c39\"><ItemsRepeater.Layout><StackLayout Orientation=\"Horizontal\" Spacing=\"4\"/></ItemsRepeater.Layout></ItemsRepeater></StackPanel>"
+            + "<Border x:Name=\"c31\" Grid.Column=\"3\" VerticalAlignment=\"Center\"><StackPanel Orientation=\"Horizontal\" Spacing=\"12\" Opacity=\"0.7\">"
+            + "<TextBlock x:Name=\"c27\" MinWidth=\"64\" TextAlignment=\"Right\"/><TextBlock x:Name=\"c28\" MinWidth=\"120\"/></StackPanel></Border>"
+            + "<StackPanel Grid.Column=\"4\" Orientation=\"Horizontal\" VerticalAlignment=\"Center\">"
+            + "<Button x:Name=\"c33\" Padding=\"4\" Background=\"Transparent\" BorderThickness=\"0\"><SymbolIcon Symbol=\"View\"/></Button>"
+            + "<Button x:Name=\"c34\" Padding=\"4\" Background=\"Transparent\" BorderThickness=\"0\"><SymbolIcon Symbol=\"OpenLocal\"/></Button>"
+            + "<Button x:Name=\"c35\" Padding=\"4\" Background=\"Transparent\" BorderThickness=\"0\"><SymbolIcon Symbol=\"Delete\"/></Button>"
+            + "<Button x:Name=\"c36\" Padding=\"4\" Background=\"Transparent\" BorderThickness=\"0\"><SymbolIcon Symbol=\"Comment\"/></Button></StackPanel></Grid></DataTemplate>";
+
+        private const string TagTemplateXaml = "<DataTemplate " + TemplateNamespaces + "><Grid x:Name=\"c44\" CornerRadius=\"4\" Padding=\"4,0\" ColumnSpacing=\"2\">"
+            + "<Grid.ColumnDefinitions><ColumnDefinition Width=\"Auto\"/><ColumnDefinition Width=\"Auto\"/></Grid.ColumnDefinitions>"
+            + "<Viewbox Width=\"10\" Height=\"10\"><SymbolIcon x:Name=\"c47\" Symbol=\"Tag\"/></Viewbox><TextBlock x:Name=\"c46\" Grid.Column=\"1\" FontSize=\"11\"/></Grid></DataTemplate>";
+
+        /// <summary>
+        /// Joins the bindings to the tree built by InitializeLayout: the page's bindings to the
+        /// elements they bind, and the item templates to theirs as their items are prepared.
+        /// </summary>
+        private void InitializeBindings()
+        {
+            FilesListView.ItemTemplate = (global::Microsoft.UI.Xaml.DataTemplate)global::Microsoft.UI.Xaml.Markup.XamlReader.Load(ResourceItemTemplateXaml);
+            FilesListView.ContainerContentChanging += FilesListView_ContainerContentChanging;
+            PinnedResourceItemsView.ItemTemplate = (global::Microsoft.UI.Xaml.DataTemplate)global::Microsoft.UI.Xaml.Markup.XamlReader.Load(PinnedItemTemplateXaml);
+            PinnedResourceItemsView.Layout = new global::Microsoft.UI.Xaml.Controls.StackLayout { Orientation = global::Microsoft.UI.Xaml.Controls.Orientation.Horizontal, Spacing = 4 };
+            _tagTemplate = (global::Microsoft.UI.Xaml.DataTemplate)global::Microsoft.UI.Xaml.Markup.XamlReader.Load(TagTemplateXaml);
+
+            var bindings = GetBindingConnector(1, this);
+            bindings.Connect(71, SearchControl);
+            bindings.Connect(72, FolderBreadcrumbControl);
+            bindings.Connect(75, NewFolderButton);
+            bindings.Connect(76, MonitorToggleButton);
+        }
+
+        /// <summary>
+        /// A template root gets its bindings object the first time it is prepared; each
+        /// preparation then binds it to its item.
+        /// </summary>
+        private void JoinTemplate(int rootId, int lastId, global::Microsoft.UI.Xaml.FrameworkElement root, object item, int index)
+        {
+            var component = global::Microsoft.UI.Xaml.Markup.XamlBindingHelper.GetDataTemplateComponent(root);
+            if (component == null)
+            {
+                var bindings = GetBindingConnector(rootId, root);
+                for (int id = rootId; id <= lastId; id++)
+                {
+                    var target = id == rootId ? root : root.FindName($"c{id}");
+                    if (target != null)
+                    {
+                        Connect(id, target);
+                        bindings.Connect(id, target);
+                    }
+                }
+                component = (global::Microsoft.UI.Xaml.Markup.IDataTemplateComponent)bindings;
+            }
+            component.ProcessBindings(item, index, 0, out _);
+        }
+
+        /// <summary>
+        /// Hooks the events of the template elements.
+        /// </summary>
+        public void Connect(int connectionId, object target)
+        {
+            switch (connectionId)
+            {
+                case >= 10 and <= 19:
+                    var menuItem = (global::Microsoft.UI.Xaml.Controls.MenuFlyoutItem)target;
+                    menuItem.Tag = _pinnedMenuTags[connectionId - 10];
+                    menuItem.Text = $"MenuItem_Pinned{_pinnedMenuTags[connectionId - 10]}".GetResourceString();
+                    menuItem.Click += PinnedResourceContextMenu_Item_Click;
+                    break;
+                case 23:
+                    ((global::Microsoft.UI.Xaml.UIElement)target).PointerEntered += ResourceListViewItem_PointerEntered;
+                    ((global::Microsoft.UI.Xaml.UIElement)target).PointerExited += ResourceListViewItem_PointerExited;
+                    break;
+                case 33:
+                    ((global::Microsoft.UI.Xaml.Controls.Button)target).Click += PreviewItemButton_Click;
+                    break;
+                case 34:
+                    ((global::Microsoft.UI.Xaml.Controls.Button)target).Click += ExploreHereItemButton_Click;
+                    break;
+                case 35:
+                    ((global::Microsoft.UI.Xaml.Controls.Button)target).Click += DeleteItemButton_Click;
+                    break;
+                case 36:
+                    ((global::Microsoft.UI.Xaml.Controls.Button)target).Click += NoteItemButton_Click;
+                    break;
+                case 37:
+                    ((global::Microsoft.UI.Xaml.Controls.TextBox)target).KeyDown += RenameTextBox_KeyDown;
+                    ((global::Microsoft.UI.Xaml.Controls.TextBox)target).LostFocus += RenameTextBox_LostFocus;
+                    break;
+                case 39:
+                    ((global::Microsoft.UI.Xaml.Controls.ItemsRepeater)target).ItemTemplate = _tagTemplate;
+                    ((global::Microsoft.UI.Xaml.Controls.ItemsRepeater)target).ElementPrepared += TagsRepeater_ElementPrepared;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Creates the bindings object of the page (1) or of a template root (8, 23, 44).
+        /// </summary>
+        public global::Microsoft.UI.Xaml.Markup.IComponentConnector GetBindingConnector(int connectionId, object target)
+        {
+            global::Microsoft.UI.Xaml.Markup.IComponentConnector returnValue = null;
+            switch (connectionId)
+            {
+                case 1:
+                    {
+                        var bindings = new FilesCategoryPage_obj1_Bindings();
+                        returnValue = bindings;
+                        bindings.SetDataRoot(this);
+                        bindings.SetConverterLookupRoot(this);
+                        this.Bindings = bindings;
+                        this.Loading += bindings.Loading;
+                    }
+                    break;
+                case 8:
+                    {
+                        var element = (global::Microsoft.UI.Xaml.Controls.ItemContainer)target;
+                        var bindings = new FilesCategoryPage_obj8_Bindings();
+                        returnValue = bindings;
+                        bindings.SetDataRoot(element.DataContext);
+                        element.DataContextChanged += bindings.DataContextChangedHandler;
+                        global::Microsoft.UI.Xaml.DataTemplate.SetExtensionInstance(element, bindings);
+                        global::Microsoft.UI.Xaml.Markup.XamlBindingHelper.SetDataTemplateComponent(element, bindings);
+                    }
+                    break;
+                case 23:
+                    {
+                        var element = (global::Microsoft.UI.Xaml.Controls.Grid)target;
+                        var bindings = new FilesCategoryPage_obj23_Bindings();
+                        returnValue = bindings;
+                        bindings.SetDataRoot(element.DataContext);
+                        bindings.SetConverterLookupRoot(this);
+                        element.DataContextChanged += bindings.DataContextChangedHandler;
+                        global::Microsoft.UI.Xaml.DataTemplate.SetExtensionInstance(element, bindings);
+                        global::Microsoft.UI.Xaml.Markup.XamlBindingHelper.SetDataTemplateComponent(element, bindings);
+                    }
+                    break;
+                case 44:
+                    {
+                        var element = (global::Microsoft.UI.Xaml.Controls.Grid)target;
+                        var bindings = new FilesCategoryPage_obj44_Bindings();
+                        returnValue = bindings;
+                        bindings.SetDataRoot(element.DataContext);
+                        bindings.SetConverterLookupRoot(this);
+                        element.DataContextChanged += bindings.DataContextChangedHandler;
+                        global::Microsoft.UI.Xaml.DataTemplate.SetExtensionInstance(element, bindings);
+                        global::Microsoft.UI.Xaml.Markup.XamlBindingHelper.SetDataTemplateComponent(element, bindings);
+                    }
+                    break;
+            }
+            return returnValue;
         }
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler"," 3.0.0.2511")]
