@@ -42,7 +42,7 @@ public sealed partial class TagsDialog : ContentDialog
         var tags = categoryTags.Where(t => t.Type == TagType.RegularTag).OrderBy(t => t.Path).ToList();
         _commonTags = tags.Where(t => _resources.All(r => r.Tags.Any(it => it.Id == t.Id))).ToList();
 
-        _tagsListView = new ListView { SelectionMode = ListViewSelectionMode.Multiple, ItemsSource = tags, DisplayMemberPath = nameof(Tag.Path), MaxHeight = 320 };
+        _tagsListView = new ListView { SelectionMode = ListViewSelectionMode.Multiple, ItemsSource = tags, DisplayMemberPath = nameof(Cydenia.Model.Tag.Path), MaxHeight = 320 };
         _newTagsTextBox = new TextBox { PlaceholderText = "Label_NewTags".GetResourceString() };
         Content = new StackPanel { Spacing = 8, MinWidth = 320, Children = { _tagsListView, _newTagsTextBox } };
 

@@ -213,13 +213,13 @@ public sealed partial class FilesCategoryPage : Page
         // with the alert and icon over it.
         Grid.SetColumnSpan(FolderBreadcrumbControl, 6);
         Grid.SetRow(SearchControl, 1);
-        UIElement[] buttons = [RefreshButton, SortButton, NewFolderButton, MonitorToggleButton, MoreButton];
+        FrameworkElement[] buttons = [RefreshButton, SortButton, NewFolderButton, MonitorToggleButton, MoreButton];
         for (int i = 0; i < buttons.Length; i++)
         {
             Grid.SetRow(buttons[i], 1);
             Grid.SetColumn(buttons[i], i + 1);
         }
-        UIElement[] panels = [PinnedPanel, FilesListView, AlertBox, AppIcon];
+        FrameworkElement[] panels = [PinnedPanel, FilesListView, AlertBox, AppIcon];
         for (int i = 0; i < panels.Length; i++)
         {
             Grid.SetRow(panels[i], i == 0 ? 2 : 3);

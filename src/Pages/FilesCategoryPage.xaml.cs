@@ -749,8 +749,13 @@ public sealed partial class FilesCategoryPage : Page
             repeater.ElementPrepared -= PinnedRepeater_ElementPrepared;
             repeater.ElementPrepared += PinnedRepeater_ElementPrepared;
         }
-        RefreshList(true, true);
-        UpdateUIOnRefresh();
+        // The lists are loaded on the first load only; later a refresh follows a change or the
+        // page being selected.
+        if (PinnedResourceItemsView.ItemsSource == null)
+        {
+            RefreshList(true, true);
+            UpdateUIOnRefresh();
+        }
     }
 
     private void RootGrid_Unloaded(object sender, RoutedEventArgs e)
