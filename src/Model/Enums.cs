@@ -142,4 +142,41 @@ namespace Cydenia.Model
         RegularTag = 0,
         KeywordsTag,
     }
+
+    /// <summary>
+    /// What can be done to selected items through the shell or the clipboard.
+    /// </summary>
+    public enum ResourceCommand
+    {
+        OpenCommand,
+        ExploreHereCommand,
+        OpenWithCommand,
+        CommandPromptHereCommand,
+        PropertiesCommand,
+        CopyCommand,
+        CutCommand,
+        CopyAddressCommand,
+        PasteCommand,
+        DeleteCommand,
+        RenameCommand,
+    }
+
+    public enum AppTheme
+    {
+        Light,
+        Dark,
+    }
+
+    /// <summary>
+    /// Events the main window passes on to its pages.
+    /// </summary>
+    public enum AppEvent
+    {
+        PageSelected,
+        PageDeselected,
+        AppWindowShown,
+        AppWindowHiding,
+        AppWindowHidden,
+        SettingsChanged,
+    }
 }
