@@ -41,6 +41,7 @@ public class FilesRepository : BaseRespository
 
             resource.FolderId = reader.GetInt32(FilesFoldersTableColumns.FolderId.ToInt());
             resource.Folder = reader.GetBoolean(FilesFoldersTableColumns.Folder.ToInt());
+            resource.Type = resource.Folder ? ResourceType.FolderType : ResourceType.FileType;
             resource.Category = ResourceCategory.Files;
             resource.Recent = reader.GetBoolean(FilesFoldersTableColumns.Recent.ToInt());
             resource.Source = (ResourceSource)reader.GetInt32(FilesFoldersTableColumns.Source.ToInt());
@@ -623,7 +624,7 @@ public class FilesRepository : BaseRespository
                 cmd.CommandText =
                     "update filesFolders set note=@note, recent=1, accessedOn=@accessedOn, updatedOn=@updatedOn where id =@id";
                 cmd.Parameters.AddWithValue("id", r.Id);
-                cmd.Parameters.AddWithValue("note", r.Note);
+                cmd.Parameters.AddWithNullableValue("note", r.Note);
                 cmd.Parameters.AddWithValue("accessedOn", r.AccessedOn.ToUnixTimeSeconds());
                 cmd.Parameters.AddWithValue("updatedOn", r.UpdatedOn.ToUnixTimeSeconds());
 
@@ -635,7 +636,7 @@ public class FilesRepository : BaseRespository
                 cmd.CommandText =
                     "update filesFoldersFullSearch set note=@note where fileFolderId=@fileFolderId";
                 cmd.Parameters.AddWithValue("fileFolderId", r.Id);
-                cmd.Parameters.AddWithValue("note", r.Note);
+                cmd.Parameters.AddWithNullableValue("note", r.Note);
                 ret = cmd.ExecuteNonQuery() > 0;
             }
         }

@@ -75,12 +75,12 @@ namespace Cydenia.Data
             value = DateTimeOffset.MinValue;
 
             string strValue = ""; 
-            int unixDate = 0;
+            long unixDate = 0;
             DateTimeOffset modifiedOn = new();
 
             if (GetSetting(key, ref strValue, ref modifiedOn))
             {
-                retVal = int.TryParse(strValue, out unixDate);
+                retVal = long.TryParse(strValue, out unixDate);
                 if (retVal && unixDate > 0)
                 {
                     value = DateTimeOffset.FromUnixTimeSeconds(unixDate);
@@ -341,7 +341,7 @@ namespace Cydenia.Data
                         @"update tabs set name=@name, keywords=@keywords, addressType=@addressType, address=@address, colorSet=@colorSet 
                                                           , color=@color, updatedOn=@updatedOn
                                                           , previewPaneJson=@previewPaneJson, pinned=@pinned, sortBy=@sortBy, sortOrder=@sortOrder, position=@position where id=@id";
-                    command.Parameters.AddWithValue("@name", t.Name);
+                    command.Parameters.AddWithNullableValue("@name", t.Name);
                     command.Parameters.AddWithNullableValue("@keywords", t.Keywords);
                     command.Parameters.AddWithNullableValue("@address", t.Address);
                     command.Parameters.AddWithValue("@addressType", t.AddressType);
@@ -359,7 +359,7 @@ namespace Cydenia.Data
                     {
                         t.PreviewPaneJson = JsonSerializer.Serialize(t.PreviewPane);
                     }
-                    command.Parameters.AddWithValue("@previewPaneJson", t.PreviewPaneJson);
+                    command.Parameters.AddWithNullableValue("@previewPaneJson", t.PreviewPaneJson);
                     command.Parameters.AddWithValue("@updatedOn", t.UpdatedOn.ToUnixTimeSeconds());
 
                     if (inserting)

@@ -34,3 +34,23 @@ public enum WebsitesTableColumns
     IconId,
     Parameters
 }
+public enum FilesFoldersTableColumns
+{
+    Id,
+    FolderId,
+    Name,
+    Folder,
+    Recent,
+    Source,
+    Note,
+    UsageCount,
+    Hidden,
+    Protected,
+    System,
+    AddedOn,
+    UpdatedOn,
+    AccessedOn,
+    Size,
+    ModifiedOn,
+    Pinned
+}
