@@ -51,6 +51,9 @@ namespace Cydenia.Interop
             {
                 filePath = _filePath;
             }
+            // Nothing to refresh before the first successful preview.
+            if (String.IsNullOrEmpty(filePath))
+                return ret;
             string fileExtension = Path.GetExtension(filePath);
             // Lower-casing lets ".JPG" match, since every entry in the extension list is lower
             // case.

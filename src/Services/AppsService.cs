@@ -161,9 +161,10 @@ public class AppsService
 
 			if (applications.Count > 0)
 			{
-				foreach (System.Xml.XmlElement application in applications[0].ChildNodes)
+				foreach (System.Xml.XmlElement application in applications[0].ChildNodes.OfType<System.Xml.XmlElement>())
 				{
 					var app = new WindowsApp();
+					appName = displayName = "";
 					app.FamilyName = package.Id.FamilyName;
 
 					// The VisualElements tag name is tried with each prefix in turn, because older

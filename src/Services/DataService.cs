@@ -80,6 +80,8 @@ public class DataService : IDisposable
         ClipsService = new(this);
 
         SettingsService = new(this);
+        // The saved choice applies from the start, not only after the settings page saves it.
+        ClipsService.SetMonitoring(SettingsService.SettingsClipboardViewModel!.MonitorClipboard);
 
         // Creating shortcuts runs in the background so setup does not wait for it. Any exception
         // inside this task is not observed here.

@@ -308,8 +308,9 @@ namespace Cydenia.Services
         /// </summary>
         public bool SetDataFolderPath(string dataFolderPath, bool copyDataFiles)
         {
-            // if we're setting the same DataFolderPath as the current one, then don't do anything
-            if (string.Compare(dataFolderPath, this.DataFolderPath, true) == 0)
+            // if we're setting the same DataFolderPath as the one settings.ini names (the pending
+            // one after an earlier call), then don't do anything
+            if (string.Compare(dataFolderPath, _newDataFolderPath ?? this.DataFolderPath, true) == 0)
             {
                 return false;
             }

@@ -326,7 +326,7 @@ namespace Cydenia.Services
 					// the paths were lower-cased and given a trailing separator above.
 					foreach (string toPath in toPaths.Distinct())
 					{
-						await ShellFileOperation(cmd, dpView, toPath, operation);
+						ret = await ShellFileOperation(cmd, dpView, toPath, operation);
 					}
 				}
 			}

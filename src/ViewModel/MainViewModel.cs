@@ -134,8 +134,9 @@ namespace Cydenia.ViewModel
                 TagsPane = new Pane(PaneType.TagsPane, TabType.AnyTab);
             }
 
-            // paneJson is reused here; the notes pane falls back to a new pane only when this
-            // lookup leaves it null or empty.
+            // paneJson is cleared first, so a missing notePaneJson gives a new notes pane instead
+            // of the tags pane's JSON.
+            paneJson = "";
             _dataService.SettingsRepository.GetSetting("notePaneJson", ref paneJson);
 
             if (!String.IsNullOrEmpty(paneJson))
