@@ -66,7 +66,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Handlers.FolderBreadcrumbMode
+                // Microsoft.UI.Xaml.Controls.UserControl
                 case 5:
                     xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
@@ -125,19 +125,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Converters.EnumToStringConverter
-                case 11:
-                    baseType = GetXamlTypeByName("Object");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        Activator = Activate_11_EnumToStringConverter,
-                        StaticInitializer = StaticInitializer_11_EnumToStringConverter,
-                    };
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
-                    break;
-
-
                 // Cydenia.Converters.TagTypeVisibilityConverter
                 case 12:
                     baseType = GetXamlTypeByName("Object");
@@ -180,7 +167,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Models.CategoryType
+                // String
                 case 15:
                     xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
@@ -291,7 +278,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.ViewModel.HotkeyViewModel
+                // Int32
                 case 24:
                     xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
@@ -742,7 +729,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Controls.RatingControl
+                // Microsoft.UI.Xaml.Controls.Page
                 case 59:
                     xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
@@ -838,18 +825,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     userXamlType.AddMemberName("ShowClipboardTabCommand");
                     userXamlType.SetIsLocalType();
                     xamlType = userXamlType;
-                    break;
-
-
-                // Microsoft.UI.Composition.CompositionBatchCompletedEventHandler
-                case 67:
-                    xamlType = new XamlSystemBaseType(typeName, userType);
-                    break;
-
-
-                // System.EventHandler`1<Microsoft.UI.Xaml.Automation.TextEditChangedEventArgs>
-                case 68:
-                    xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
 
 
@@ -1070,32 +1045,8 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Dialogs.AboutDialog
-                case 86:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.ContentDialog");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        StaticInitializer = StaticInitializer_86_AboutDialog,
-                    };
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
-                    break;
-
-
                 case 87:
                     xamlType = new XamlSystemBaseType(typeName, userType);
-                    break;
-
-
-                // Cydenia.Dialogs.ActivateDialog
-                case 88:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.ContentDialog");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        StaticInitializer = StaticInitializer_88_ActivateDialog,
-                    };
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
                     break;
 
 
@@ -1134,19 +1085,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                         Activator = Activate_91_MessageBox,
                         StaticInitializer = StaticInitializer_91_MessageBox,
                     };
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
-                    break;
-
-
-                // Cydenia.Dialogs.RegisterDialog
-                case 92:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.ContentDialog");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        StaticInitializer = StaticInitializer_92_RegisterDialog,
-                    };
-                    userXamlType.AddMemberName("Result");
                     userXamlType.SetIsLocalType();
                     xamlType = userXamlType;
                     break;
@@ -1230,18 +1168,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     userXamlType.AddEnumValue("Decimal", CommunityToolkit.WinUI.TextBoxExtensions.ValidationType.Decimal);
                     userXamlType.AddEnumValue("Characters", CommunityToolkit.WinUI.TextBoxExtensions.ValidationType.Characters);
                     userXamlType.AddEnumValue("PhoneNumber", CommunityToolkit.WinUI.TextBoxExtensions.ValidationType.PhoneNumber);
-                    xamlType = userXamlType;
-                    break;
-
-
-                // SurfaceDialOptions
-                case 99:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.DependencyObject");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        StaticInitializer = StaticInitializer_99_SurfaceDialOptions,
-                    };
-                    userXamlType.SetIsReturnTypeStub();
                     xamlType = userXamlType;
                     break;
 
@@ -1974,7 +1900,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Microsoft.UI.Xaml.Controls.NavigationViewList
+                // Microsoft.UI.Xaml.Controls.ListView
                 case 152:
                     xamlType = new XamlSystemBaseType(typeName, userType);
                     break;
