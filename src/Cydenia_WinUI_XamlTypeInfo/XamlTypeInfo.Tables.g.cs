@@ -640,6 +640,62 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     };
                     xamlMember.SetIsDependencyProperty();
                     break;
+                case "Microsoft.UI.Xaml.Controls.TabView.IsAddTabButtonVisible":
+                    xamlMember = new XamlMember(this, "IsAddTabButtonVisible", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).IsAddTabButtonVisible,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).IsAddTabButtonVisible = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TabView.CanReorderTabs":
+                    xamlMember = new XamlMember(this, "CanReorderTabs", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).CanReorderTabs,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).CanReorderTabs = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TabView.CanDragTabs":
+                    xamlMember = new XamlMember(this, "CanDragTabs", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).CanDragTabs,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).CanDragTabs = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TabView.TabWidthMode":
+                    xamlMember = new XamlMember(this, "TabWidthMode", "Microsoft.UI.Xaml.Controls.TabViewWidthMode")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).TabWidthMode,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).TabWidthMode = (global::Microsoft.UI.Xaml.Controls.TabViewWidthMode)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TabView.TabStripFooter":
+                    xamlMember = new XamlMember(this, "TabStripFooter", "Object")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).TabStripFooter,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TabView)instance).TabStripFooter = (object)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.InfoBar.IsOpen":
+                    xamlMember = new XamlMember(this, "IsOpen", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.InfoBar)instance).IsOpen,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.InfoBar)instance).IsOpen = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.InfoBar.Severity":
+                    xamlMember = new XamlMember(this, "Severity", "Microsoft.UI.Xaml.Controls.InfoBarSeverity")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.InfoBar)instance).Severity,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.InfoBar)instance).Severity = (global::Microsoft.UI.Xaml.Controls.InfoBarSeverity)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
                 case "CommunityToolkit.WinUI.TextBoxExtensions.ValidationMode":
                     xamlMember = new XamlMember(this, "ValidationMode", "CommunityToolkit.WinUI.TextBoxExtensions.ValidationMode")
                     {
