@@ -4,3 +4,4 @@ global using Microsoft.UI.Xaml.Input;
 global using Cydenia.Model;
 global using Cydenia.Services;
 global using Cydenia.ViewModel;
+global using Cydenia.Extensions;
