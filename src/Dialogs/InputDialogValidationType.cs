@@ -1,8 +1,9 @@
 namespace Cydenia.Dialogs;
 /// <summary>
-/// Filename is the only member and also the default value 0.
+/// Filename is the default value 0; FileSystemObjectName is another name for it.
 /// </summary>
 public enum InputDialogValidationType
 {
-    Filename
+    Filename,
+    FileSystemObjectName = Filename
 }

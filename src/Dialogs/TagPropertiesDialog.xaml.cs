@@ -6,7 +6,6 @@ using Cydenia.Services;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
-using Windows.ApplicationModel.Resources;
 
 namespace Cydenia.Dialogs;
 
@@ -52,7 +51,6 @@ public sealed partial class TagPropertiesDialog : ContentDialog
         args.Cancel = true;
         
         if (!TextBoxExtensions.GetIsValid(TagNameTextBox)) return;
-        var loader = ResourceLoader.GetForViewIndependentUse();
         var ds = App.DiServiceProvider.GetService<DataService>();
         if (ds == null) return;
 
@@ -68,7 +66,7 @@ public sealed partial class TagPropertiesDialog : ContentDialog
         {
             // A non-zero result means another tag already has this name. The parent and colour are
             // still copied onto the tag below, but the save is skipped because a message is set.
-            if (ds.FilesRepository.FindTagByDuplicateName(TheTag) != 0)
+            if ((TheTag.Category == ResourceCategory.Clipboard ? ds.ClipsRepository : (Data.BaseRespository)ds.FilesRepository).FindTagByDuplicateName(TheTag) != 0)
             {
                 msg = "Error_Tags_TagNameAlreadyExists".GetResourceString();
             }

@@ -141,5 +141,26 @@ namespace Cydenia.Model
 
         RegularTag = 0,
         KeywordsTag,
+
+        /// <summary>
+        /// The tags a "#tag/path" search names: regular tags, the only ones with a Path.
+        /// </summary>
+        HashTag = RegularTag,
+    }
+
+    /// <summary>
+    /// Where MainWindow.ShowNotification shows a message.
+    /// </summary>
+    public enum NotificationPlacement
+    {
+        MainWindow,
+    }
+
+    /// <summary>
+    /// The element MainWindow.SetFocusOn moves the focus to.
+    /// </summary>
+    public enum AppFocusPoint
+    {
+        ListView,
     }
 }
