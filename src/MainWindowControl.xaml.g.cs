@@ -12,6 +12,8 @@ namespace Cydenia
         internal global::Microsoft.UI.Xaml.Controls.MenuFlyoutItem SettingsMenuItem;
         internal global::Microsoft.UI.Xaml.Controls.MenuFlyoutItem ExitMenuItem;
         internal global::Cydenia.Controls.NotePaneControl NotePane;
+        internal global::Microsoft.UI.Xaml.Controls.TextBlock CountStatusText;
+        internal global::Microsoft.UI.Xaml.Controls.TextBlock IndicatorStatusText;
         internal global::Microsoft.UI.Xaml.Controls.InfoBar NotificationBar;
         private bool _contentLoaded;
 
@@ -40,6 +42,8 @@ namespace Cydenia
             SettingsMenuItem = (global::Microsoft.UI.Xaml.Controls.MenuFlyoutItem)items[6];
             ExitMenuItem = (global::Microsoft.UI.Xaml.Controls.MenuFlyoutItem)items[7];
             NotePane = (global::Cydenia.Controls.NotePaneControl)FindName("NotePane");
+            CountStatusText = (global::Microsoft.UI.Xaml.Controls.TextBlock)FindName("CountStatusText");
+            IndicatorStatusText = (global::Microsoft.UI.Xaml.Controls.TextBlock)FindName("IndicatorStatusText");
             NotificationBar = (global::Microsoft.UI.Xaml.Controls.InfoBar)FindName("NotificationBar");
         }
     }
