@@ -208,7 +208,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
             _typeNameTable[79] = "System.EventHandler`1<Microsoft.UI.Xaml.Controls.TabViewTabDragStartingEventArgs>"; _typeTable[79] = typeof(global::System.EventHandler<global::Microsoft.UI.Xaml.Controls.TabViewTabDragStartingEventArgs>);
             _typeNameTable[80] = "Microsoft.UI.Xaml.Controls.ContentDialog"; _typeTable[80] = typeof(global::Microsoft.UI.Xaml.Controls.ContentDialog);
             _typeNameTable[81] = "Microsoft.UI.Xaml.Controls.TreeViewItemTemplateSettings"; _typeTable[81] = typeof(global::Microsoft.UI.Xaml.Controls.TreeViewItemTemplateSettings);
-            _typeNameTable[82] = "Cydenia.Controls.TagsTextBoxControl"; _typeTable[82] = typeof(global::Cydenia.Controls.TagsTextBoxControl);
             _typeNameTable[83] = "Cydenia.Controls.DragCursorFrame"; _typeTable[83] = typeof(global::Cydenia.Controls.DragCursorFrame);
             _typeNameTable[84] = "Microsoft.UI.Xaml.Markup.MarkupExtension"; _typeTable[84] = typeof(global::Microsoft.UI.Xaml.Markup.MarkupExtension);
             _typeNameTable[85] = "Cydenia.DeskbarWindow"; _typeTable[85] = typeof(global::Cydenia.DeskbarWindow);
@@ -228,7 +227,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
             _typeNameTable[103] = "CommunityToolkit.WinUI.Controls.ColorPicker"; _typeTable[103] = typeof(global::CommunityToolkit.WinUI.Controls.ColorPicker);
             _typeNameTable[104] = "Microsoft.UI.Xaml.Controls.ColorPicker"; _typeTable[104] = typeof(global::Microsoft.UI.Xaml.Controls.ColorPicker);
             _typeNameTable[105] = "Windows.UI.Color"; _typeTable[105] = typeof(global::Windows.UI.Color);
-            _typeNameTable[106] = "Cydenia.Extensions.StringResourceExtension"; _typeTable[106] = typeof(global::Cydenia.Extensions.StringResourceExtension);
             _typeNameTable[107] = "Microsoft.UI.Xaml.DependencyObject"; _typeTable[107] = typeof(global::Microsoft.UI.Xaml.DependencyObject);
             _typeNameTable[108] = "Cydenia.Dialogs.TagPropertiesDialog"; _typeTable[108] = typeof(global::Cydenia.Dialogs.TagPropertiesDialog);
             _typeNameTable[109] = "Cydenia.Model.Tag"; _typeTable[109] = typeof(global::Cydenia.Model.Tag);
@@ -317,7 +315,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
         private object Activate_72_TreeView() { return new global::Microsoft.UI.Xaml.Controls.TreeView(); }
         private object Activate_76_TreeViewNode() { return new global::Microsoft.UI.Xaml.Controls.TreeViewNode(); }
         private object Activate_78_TreeViewItem() { return new global::Microsoft.UI.Xaml.Controls.TreeViewItem(); }
-        private object Activate_82_TagsTextBoxControl() { return new global::Cydenia.Controls.TagsTextBoxControl(); }
         private object Activate_83_DragCursorFrame() { return new global::Cydenia.Controls.DragCursorFrame(); }
         private object Activate_85_DeskbarWindow() { return new global::Cydenia.DeskbarWindow(); }
         private object Activate_91_MessageBox() { return new global::Cydenia.Dialogs.MessageBox(); }
@@ -325,7 +322,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
         private object Activate_100_ColorPickerButton() { return new global::CommunityToolkit.WinUI.Controls.ColorPickerButton(); }
         private object Activate_101_DropDownButton() { return new global::Microsoft.UI.Xaml.Controls.DropDownButton(); }
         private object Activate_104_ColorPicker() { return new global::Microsoft.UI.Xaml.Controls.ColorPicker(); }
-        private object Activate_106_StringResourceExtension() { return new global::Cydenia.Extensions.StringResourceExtension(); }
         private object Activate_113_InverseBoolVisibilityConverter() { return new global::Cydenia.Converters.InverseBoolVisibilityConverter(); }
         private object Activate_114_TabTypeVisibilityConverter() { return new global::Cydenia.Converters.TabTypeVisibilityConverter(); }
         private object Activate_115_BoolOpacityConverter() { return new global::Cydenia.Converters.BoolOpacityConverter(); }
@@ -406,7 +402,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
         private void StaticInitializer_77_TreeViewSelectionMode() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.TreeViewSelectionMode).TypeHandle); }
         private void StaticInitializer_78_TreeViewItem() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.TreeViewItem).TypeHandle); }
         private void StaticInitializer_81_TreeViewItemTemplateSettings() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.TreeViewItemTemplateSettings).TypeHandle); }
-        private void StaticInitializer_82_TagsTextBoxControl() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Controls.TagsTextBoxControl).TypeHandle); }
         private void StaticInitializer_83_DragCursorFrame() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Controls.DragCursorFrame).TypeHandle); }
         private void StaticInitializer_85_DeskbarWindow() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.DeskbarWindow).TypeHandle); }
         private void StaticInitializer_89_IncludeExcludeDialog() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Dialogs.IncludeExcludeDialog).TypeHandle); }
@@ -422,7 +417,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
         private void StaticInitializer_103_ColorPicker() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::CommunityToolkit.WinUI.Controls.ColorPicker).TypeHandle); }
         private void StaticInitializer_104_ColorPicker() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Microsoft.UI.Xaml.Controls.ColorPicker).TypeHandle); }
         private void StaticInitializer_105_Color() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Windows.UI.Color).TypeHandle); }
-        private void StaticInitializer_106_StringResourceExtension() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Extensions.StringResourceExtension).TypeHandle); }
         private void StaticInitializer_108_TagPropertiesDialog() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Dialogs.TagPropertiesDialog).TypeHandle); }
         private void StaticInitializer_109_Tag() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Model.Tag).TypeHandle); }
         private void StaticInitializer_110_TagsDialog() { global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(global::Cydenia.Dialogs.TagsDialog).TypeHandle); }

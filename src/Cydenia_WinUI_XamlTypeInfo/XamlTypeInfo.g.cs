@@ -996,21 +996,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Controls.TagsTextBoxControl
-                case 82:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        Activator = Activate_82_TagsTextBoxControl,
-                        StaticInitializer = StaticInitializer_82_TagsTextBoxControl,
-                    };
-                    userXamlType.AddMemberName("ViewModel");
-                    userXamlType.AddMemberName("Text");
-                    userXamlType.AddMemberName("IsSuggestionListOpen");
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
-                    break;
-
 
                 // Cydenia.Controls.DragCursorFrame
                 case 83:
@@ -1239,20 +1224,6 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     xamlType = userXamlType;
                     break;
 
-
-                // Cydenia.Extensions.StringResourceExtension
-                case 106:
-                    baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Markup.MarkupExtension");
-                    userXamlType = new XamlUserType(this, typeName, userType, baseType)
-                    {
-                        Activator = Activate_106_StringResourceExtension,
-                        StaticInitializer = StaticInitializer_106_StringResourceExtension,
-                    };
-                    userXamlType.AddMemberName("Key");
-                    userXamlType.SetIsMarkupExtension();
-                    userXamlType.SetIsLocalType();
-                    xamlType = userXamlType;
-                    break;
 
 
                 // Microsoft.UI.Xaml.DependencyObject
