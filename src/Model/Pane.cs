@@ -21,6 +21,11 @@ public class Pane
     public TabType TabType { get; set; }
 
     /// <summary>
+    /// Whether the pane is shown.
+    /// </summary>
+    public bool Visible { get; set; }
+
+    /// <summary>
     /// Set when the pane changed since it was saved; not stored.
     /// </summary>
     [JsonIgnore]
