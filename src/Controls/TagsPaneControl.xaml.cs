@@ -133,7 +133,7 @@ namespace Cydenia.Controls
         }
 
         /// <summary>
-        /// Searches the active tab for the tag; with Ctrl held it is added to the current search.
+        /// Searches the active tab for the tag.
         /// </summary>
         private void TagsTreeView_ItemInvoked(TreeView sender, TreeViewItemInvokedEventArgs args)
         {
