@@ -14,7 +14,7 @@ namespace Cydenia.Dialogs;
 /// Edits the regular tags of the given items. The tab category's tags are listed, checked when
 /// every item carries them. On OK a tag that was checked and is no longer is removed from all the
 /// items, a checked tag is added to all of them, and the tag paths typed in the box (separated by
-/// ';') are created and added as well.
+/// ';') are created, shown in the tags tree and added as well.
 /// </summary>
 public sealed partial class TagsDialog : ContentDialog
 {
@@ -59,6 +59,7 @@ public sealed partial class TagsDialog : ContentDialog
             if (tag != null)
             {
                 selected.Add(tag);
+                Globals.App.AppViewModel.AddTagToTreeViewModel(tag, ViewModel.Tab.Category == ResourceCategory.Clipboard);
             }
         }
         var removed = _commonTags.Where(t => !selected.Contains(t)).ToList();

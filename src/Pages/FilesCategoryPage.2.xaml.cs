@@ -101,7 +101,7 @@ public sealed partial class FilesCategoryPage : Page
         }
 
         PinnedPanel = new Grid();
-        PinnedResourceItemsView = new ItemsView();
+        PinnedResourceItemsView = new ItemsView { IsItemInvokedEnabled = true };
         // The flyout belongs to the whole items view, so it can open over empty space as well as
         // over a pinned item.
         PinnedResourceItemsView.ContextFlyout = pinnedResourceContextMenu;

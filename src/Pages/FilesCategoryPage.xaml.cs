@@ -1278,8 +1278,8 @@ public sealed partial class FilesCategoryPage : Page
     }
 
     /// <summary>
-    /// A dragged tag links to the item under the cursor; files go into a folder item as the keys
-    /// choose, or are added to the list anywhere else.
+    /// A dragged tag links to the item under the cursor; files are only added to the list (the drop
+    /// hands them to the main window), so they are taken as a copy and the source keeps them.
     /// </summary>
     private void FilesListView_DragOver(object sender, DragEventArgs e)
     {
@@ -1291,7 +1291,7 @@ public sealed partial class FilesCategoryPage : Page
         }
         else if (e.DataView.Contains(Windows.ApplicationModel.DataTransfer.StandardDataFormats.StorageItems))
         {
-            e.AcceptedOperation = item?.Resource.Folder == true ? GetOperationFromKeyStates(e.Modifiers) : Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy;
+            e.AcceptedOperation = Windows.ApplicationModel.DataTransfer.DataPackageOperation.Copy;
         }
     }
 
