@@ -690,6 +690,30 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     };
                     xamlMember.SetIsDependencyProperty();
                     break;
+                case "Microsoft.UI.Xaml.Controls.TreeView.CanDragItems":
+                    xamlMember = new XamlMember(this, "CanDragItems", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).CanDragItems,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).CanDragItems = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TreeView.CanReorderItems":
+                    xamlMember = new XamlMember(this, "CanReorderItems", "Boolean")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).CanReorderItems,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).CanReorderItems = (bool)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
+                case "Microsoft.UI.Xaml.Controls.TreeView.SelectionMode":
+                    xamlMember = new XamlMember(this, "SelectionMode", "Microsoft.UI.Xaml.Controls.TreeViewSelectionMode")
+                    {
+                        Getter = instance => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).SelectionMode,
+                        Setter = (instance, value) => ((global::Microsoft.UI.Xaml.Controls.TreeView)instance).SelectionMode = (global::Microsoft.UI.Xaml.Controls.TreeViewSelectionMode)value,
+                    };
+                    xamlMember.SetIsDependencyProperty();
+                    break;
                 case "CommunityToolkit.WinUI.TextBoxExtensions.ValidationMode":
                     xamlMember = new XamlMember(this, "ValidationMode", "CommunityToolkit.WinUI.TextBoxExtensions.ValidationMode")
                     {

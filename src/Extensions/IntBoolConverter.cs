@@ -1,4 +1,5 @@
 using System;
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Data;
 
 namespace Cydenia.Extensions;
@@ -16,6 +17,6 @@ public class IntBoolConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)
     {
-        return value is true ? 0 : -1;
+        return DependencyProperty.UnsetValue;
     }
 }

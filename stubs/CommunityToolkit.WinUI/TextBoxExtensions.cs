@@ -1,8 +1,7 @@
 // Stand-in for CommunityToolkit.WinUI's TextBoxExtensions (package not served here): only the
-// attached properties Regex, ValidationMode, ValidationType and IsValid (with its nested enums),
-// which the dialogs set in XAML and code and read through GetIsValid.
+// attached properties Regex, ValidationMode and IsValid, which the dialogs set in XAML and code and
+// read through GetIsValid, and the nested enums that the generated type info names.
 using System;
-using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -12,8 +11,8 @@ namespace CommunityToolkit.WinUI;
 public static class TextBoxExtensions
 {
     /// <summary>
-    /// What happens to text that fails validation: Normal only clears IsValid, Forced also clears
-    /// the text when the box loses focus, Dynamic puts back the last valid text after an edit.
+    /// What happens to text that fails validation: Dynamic puts back the last valid text after an
+    /// edit; the others (the program uses only Dynamic) only clear IsValid.
     /// </summary>
     public enum ValidationMode
     {
@@ -22,10 +21,6 @@ public static class TextBoxExtensions
         Dynamic,
     }
 
-    /// <summary>
-    /// The rule the text is checked against: Custom uses the Regex property, the others a built-in
-    /// pattern.
-    /// </summary>
     public enum ValidationType
     {
         Custom,
@@ -41,9 +36,6 @@ public static class TextBoxExtensions
 
     public static readonly DependencyProperty ValidationModeProperty = DependencyProperty.RegisterAttached(
         "ValidationMode", typeof(ValidationMode), typeof(TextBoxExtensions), new PropertyMetadata(ValidationMode.Normal, OnRuleChanged));
-
-    public static readonly DependencyProperty ValidationTypeProperty = DependencyProperty.RegisterAttached(
-        "ValidationType", typeof(ValidationType), typeof(TextBoxExtensions), new PropertyMetadata(ValidationType.Custom, OnRuleChanged));
 
     /// <summary>
     /// Whether the text matches the rule; kept up to date before the text box's later TextChanged
@@ -75,27 +67,12 @@ public static class TextBoxExtensions
         textBox.SetValue(ValidationModeProperty, value);
     }
 
-    public static ValidationType GetValidationType(TextBox textBox)
-    {
-        return (ValidationType)textBox.GetValue(ValidationTypeProperty);
-    }
-
-    public static void SetValidationType(TextBox textBox, ValidationType value)
-    {
-        textBox.SetValue(ValidationTypeProperty, value);
-    }
-
     /// <summary>
     /// Callable both as TextBoxExtensions.GetIsValid(textBox) and as textBox.GetIsValid().
     /// </summary>
     public static bool GetIsValid(this TextBox textBox)
     {
         return (bool)textBox.GetValue(IsValidProperty);
-    }
-
-    public static void SetIsValid(TextBox textBox, bool value)
-    {
-        textBox.SetValue(IsValidProperty, value);
     }
 
     private static void OnRuleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -108,8 +85,6 @@ public static class TextBoxExtensions
         // Removing first keeps a single subscription however many rule properties are set.
         textBox.TextChanged -= TextBox_TextChanged;
         textBox.TextChanged += TextBox_TextChanged;
-        textBox.LostFocus -= TextBox_LostFocus;
-        textBox.LostFocus += TextBox_LostFocus;
         Validate(textBox, false);
     }
 
@@ -118,21 +93,12 @@ public static class TextBoxExtensions
         Validate((TextBox)sender, true);
     }
 
-    private static void TextBox_LostFocus(object sender, RoutedEventArgs e)
-    {
-        var textBox = (TextBox)sender;
-        if (GetValidationMode(textBox) == ValidationMode.Forced && !GetIsValid(textBox))
-        {
-            textBox.Text = string.Empty;
-        }
-    }
-
     private static void Validate(TextBox textBox, bool edited)
     {
-        string pattern = GetPattern(textBox);
+        string pattern = GetRegex(textBox);
         if (string.IsNullOrEmpty(pattern))
         {
-            SetIsValid(textBox, true);
+            textBox.SetValue(IsValidProperty, true);
             return;
         }
 
@@ -152,19 +118,6 @@ public static class TextBoxExtensions
             valid = true;
         }
 
-        SetIsValid(textBox, valid);
-    }
-
-    private static string GetPattern(TextBox textBox)
-    {
-        return GetValidationType(textBox) switch
-        {
-            ValidationType.Email => @"^[^@\s]+@[^@\s]+\.[^@\s]+$",
-            ValidationType.Number => @"^[-+]?\d+$",
-            ValidationType.Decimal => $@"^[-+]?\d+({Regex.Escape(NumberFormatInfo.CurrentInfo.NumberDecimalSeparator)}\d+)?$",
-            ValidationType.Characters => @"^\p{L}+$",
-            ValidationType.PhoneNumber => @"^\+?\d[\d\s\-()]*$",
-            _ => GetRegex(textBox),
-        };
+        textBox.SetValue(IsValidProperty, valid);
     }
 }

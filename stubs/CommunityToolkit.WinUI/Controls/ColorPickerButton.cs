@@ -1,7 +1,6 @@
 // Stand-in for CommunityToolkit.WinUI.Controls' ColorPickerButton (package not served here): a
 // DropDownButton that shows SelectedColor as a swatch and opens a flyout holding a ColorPicker
-// kept in sync with SelectedColor; also the ColorPicker, ColorPickerStyle and FlyoutPresenterStyle
-// members that the generated type info names.
+// kept in sync with SelectedColor, which TagPropertiesDialog sets and reads.
 using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -16,15 +15,8 @@ public class ColorPickerButton : DropDownButton
     public static readonly DependencyProperty SelectedColorProperty = DependencyProperty.Register(
         nameof(SelectedColor), typeof(Color), typeof(ColorPickerButton), new PropertyMetadata(Colors.Black, OnSelectedColorChanged));
 
-    public static readonly DependencyProperty ColorPickerStyleProperty = DependencyProperty.Register(
-        nameof(ColorPickerStyle), typeof(Style), typeof(ColorPickerButton), new PropertyMetadata(null, OnColorPickerStyleChanged));
-
-    public static readonly DependencyProperty FlyoutPresenterStyleProperty = DependencyProperty.Register(
-        nameof(FlyoutPresenterStyle), typeof(Style), typeof(ColorPickerButton), new PropertyMetadata(null, OnFlyoutPresenterStyleChanged));
-
-    private readonly Flyout _flyout;
     private readonly SolidColorBrush _swatchBrush;
-    private ColorPicker _colorPicker;
+    private readonly ColorPicker _colorPicker;
 
     public ColorPickerButton()
     {
@@ -38,9 +30,9 @@ public class ColorPickerButton : DropDownButton
             BorderBrush = new SolidColorBrush(Colors.Gray),
             Background = _swatchBrush,
         };
-        _flyout = new Flyout { Placement = FlyoutPlacementMode.Bottom };
-        Flyout = _flyout;
-        ColorPicker = new ColorPicker();
+        _colorPicker = new ColorPicker { Color = SelectedColor };
+        _colorPicker.ColorChanged += ColorPicker_ColorChanged;
+        Flyout = new Flyout { Placement = FlyoutPlacementMode.Bottom, Content = _colorPicker };
     }
 
     /// <summary>
@@ -52,47 +44,6 @@ public class ColorPickerButton : DropDownButton
         set => SetValue(SelectedColorProperty, value);
     }
 
-    /// <summary>
-    /// The picker inside the flyout; a new one takes the current colour and style.
-    /// </summary>
-    public ColorPicker ColorPicker
-    {
-        get => _colorPicker;
-        set
-        {
-            if (_colorPicker != null)
-            {
-                _colorPicker.ColorChanged -= ColorPicker_ColorChanged;
-            }
-
-            _colorPicker = value;
-            if (_colorPicker != null)
-            {
-                if (ColorPickerStyle != null)
-                {
-                    _colorPicker.Style = ColorPickerStyle;
-                }
-
-                _colorPicker.Color = SelectedColor;
-                _colorPicker.ColorChanged += ColorPicker_ColorChanged;
-            }
-
-            _flyout.Content = _colorPicker;
-        }
-    }
-
-    public Style ColorPickerStyle
-    {
-        get => (Style)GetValue(ColorPickerStyleProperty);
-        set => SetValue(ColorPickerStyleProperty, value);
-    }
-
-    public Style FlyoutPresenterStyle
-    {
-        get => (Style)GetValue(FlyoutPresenterStyleProperty);
-        set => SetValue(FlyoutPresenterStyleProperty, value);
-    }
-
     private static void OnSelectedColorChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
         var button = (ColorPickerButton)d;
@@ -100,24 +51,10 @@ public class ColorPickerButton : DropDownButton
         button._swatchBrush.Color = color;
 
         // The comparison ends the round trip when the change came from the picker.
-        if (button._colorPicker != null && button._colorPicker.Color != color)
+        if (button._colorPicker.Color != color)
         {
             button._colorPicker.Color = color;
         }
-    }
-
-    private static void OnColorPickerStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-    {
-        var button = (ColorPickerButton)d;
-        if (button._colorPicker != null)
-        {
-            button._colorPicker.Style = (Style)e.NewValue;
-        }
-    }
-
-    private static void OnFlyoutPresenterStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-    {
-        ((ColorPickerButton)d)._flyout.FlyoutPresenterStyle = (Style)e.NewValue;
     }
 
     private void ColorPicker_ColorChanged(Microsoft.UI.Xaml.Controls.ColorPicker sender, ColorChangedEventArgs args)
