@@ -1,8 +1,6 @@
 #pragma warning disable 1591
 
-using CommunityToolkit.WinUI;
 using Microsoft.UI.Xaml.Controls.Primitives;
-using Microsoft.UI.Xaml.Data;
 
 namespace Cydenia.Controls
 {
@@ -48,51 +46,23 @@ namespace Cydenia.Controls
         /// the suggestion list realises the template's (x:DataType Tag) HashPath bindings and its
         /// delete box's Tapped and PointerPressed events.
         /// </summary>
-        private class FileSearchControl_obj1_Bindings
+        private class FileSearchControl_obj1_Bindings : XamlBindings
         {
             private readonly FileSearchControl dataRoot;
-            private bool initialized = false;
 
             public FileSearchControl_obj1_Bindings(FileSearchControl dataRoot)
             {
                 this.dataRoot = dataRoot;
             }
 
-            public void Loading(FrameworkElement src, object data)
-            {
-                Initialize();
-            }
-
-            public void Initialize()
-            {
-                if (!initialized)
-                {
-                    Update();
-                }
-            }
-
-            public void Update()
+            protected override void Update_()
             {
                 dataRoot.FileSearchTextBox.Text = dataRoot.Text ?? string.Empty;
-                initialized = true;
             }
 
-            public void StopTracking()
-            {
-                initialized = false;
-            }
-
-            /// <summary>
-            /// The suggestion list lives in the AutoSuggestBox template's popup.
-            /// </summary>
             public void ConnectSuggestionsList(object sender, RoutedEventArgs e)
             {
-                var list = (dataRoot.FileSearchTextBox.FindDescendant<Popup>()?.Child as FrameworkElement)?.FindDescendant<ListView>();
-                if (list != null)
-                {
-                    list.ContainerContentChanging -= ProcessBindings;
-                    list.ContainerContentChanging += ProcessBindings;
-                }
+                ConnectSuggestionsList(dataRoot.FileSearchTextBox, ProcessBindings);
             }
 
             private void ProcessBindings(ListViewBase sender, ContainerContentChangingEventArgs args)
@@ -109,13 +79,8 @@ namespace Cydenia.Controls
                 obj4.PointerPressed += dataRoot.DeleteKeywordBox_PointerPressed;
 
                 obj3.Text = item.HashPath ?? string.Empty;
-                obj4.Visibility = (Visibility)LookupConverter("TagTypeVisibilityConverter").Convert(item.HashPath, typeof(Visibility), null, null);
+                obj4.Visibility = (Visibility)LookupConverter(dataRoot, "TagTypeVisibilityConverter").Convert(item.HashPath, typeof(Visibility), null, null);
                 ((SymbolIcon)obj4.Child).Tag = item.HashPath;
-            }
-
-            private IValueConverter LookupConverter(string key)
-            {
-                return (IValueConverter)(dataRoot.Resources.ContainsKey(key) ? dataRoot.Resources[key] : Application.Current.Resources[key]);
             }
         }
     }

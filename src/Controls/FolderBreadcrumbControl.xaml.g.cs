@@ -58,38 +58,18 @@ namespace Cydenia.Controls
         /// after the constructor has created Folders), and the item template's TextBlock.Text from
         /// BreadcrumbFolder.DisplayName, applied whenever an item's data context changes.
         /// </summary>
-        private class FolderBreadcrumbControl_obj1_Bindings
+        private class FolderBreadcrumbControl_obj1_Bindings : XamlBindings
         {
             private readonly FolderBreadcrumbControl dataRoot;
-            private bool initialized = false;
 
             public FolderBreadcrumbControl_obj1_Bindings(FolderBreadcrumbControl dataRoot)
             {
                 this.dataRoot = dataRoot;
             }
 
-            public void Loading(FrameworkElement src, object data)
-            {
-                Initialize();
-            }
-
-            public void Initialize()
-            {
-                if (!initialized)
-                {
-                    Update();
-                }
-            }
-
-            public void Update()
+            protected override void Update_()
             {
                 dataRoot.FolderBreadcrumbBar.ItemsSource = dataRoot.Folders;
-                initialized = true;
-            }
-
-            public void StopTracking()
-            {
-                initialized = false;
             }
 
             /// <summary>

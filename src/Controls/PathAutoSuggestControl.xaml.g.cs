@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-using CommunityToolkit.WinUI;
 using Microsoft.UI.Xaml.Controls.Primitives;
 
 namespace Cydenia.Controls
@@ -40,51 +39,23 @@ namespace Cydenia.Controls
         /// template's TextBlock.Text from DirectoryInfo.FullName for each container the suggestion list
         /// realises.
         /// </summary>
-        private class PathAutoSuggestControl_obj1_Bindings
+        private class PathAutoSuggestControl_obj1_Bindings : XamlBindings
         {
             private readonly PathAutoSuggestControl dataRoot;
-            private bool initialized = false;
 
             public PathAutoSuggestControl_obj1_Bindings(PathAutoSuggestControl dataRoot)
             {
                 this.dataRoot = dataRoot;
             }
 
-            public void Loading(FrameworkElement src, object data)
-            {
-                Initialize();
-            }
-
-            public void Initialize()
-            {
-                if (!initialized)
-                {
-                    Update();
-                }
-            }
-
-            public void Update()
+            protected override void Update_()
             {
                 dataRoot.PathAutoSuggestBox.Text = dataRoot.Text ?? string.Empty;
-                initialized = true;
             }
 
-            public void StopTracking()
-            {
-                initialized = false;
-            }
-
-            /// <summary>
-            /// The suggestion list lives in the AutoSuggestBox template's popup.
-            /// </summary>
             public void ConnectSuggestionsList(object sender, RoutedEventArgs e)
             {
-                var list = (dataRoot.PathAutoSuggestBox.FindDescendant<Popup>()?.Child as FrameworkElement)?.FindDescendant<ListView>();
-                if (list != null)
-                {
-                    list.ContainerContentChanging -= ProcessBindings;
-                    list.ContainerContentChanging += ProcessBindings;
-                }
+                ConnectSuggestionsList(dataRoot.PathAutoSuggestBox, ProcessBindings);
             }
 
             private void ProcessBindings(ListViewBase sender, ContainerContentChangingEventArgs args)

@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+using Cydenia.Controls;
+
 namespace Cydenia.Dialogs
 {
     /// <summary>
@@ -37,10 +39,9 @@ namespace Cydenia.Dialogs
         /// The dialog's x:Bind: InputLabel.Text from Label (one time) and InputTextBox.Text with Input
         /// (two way, written back when the text box loses focus).
         /// </summary>
-        private class InputDialog_obj1_Bindings
+        private class InputDialog_obj1_Bindings : XamlBindings
         {
             private readonly InputDialog dataRoot;
-            private bool initialized = false;
 
             public InputDialog_obj1_Bindings(InputDialog dataRoot)
             {
@@ -54,29 +55,10 @@ namespace Cydenia.Dialogs
                 };
             }
 
-            public void Loading(FrameworkElement src, object data)
-            {
-                Initialize();
-            }
-
-            public void Initialize()
-            {
-                if (!initialized)
-                {
-                    Update();
-                }
-            }
-
-            public void Update()
+            protected override void Update_()
             {
                 dataRoot.InputLabel.Text = dataRoot.Label ?? string.Empty;
                 dataRoot.InputTextBox.Text = dataRoot.Input ?? string.Empty;
-                initialized = true;
-            }
-
-            public void StopTracking()
-            {
-                initialized = false;
             }
         }
     }

@@ -3,7 +3,7 @@
 using System.ComponentModel;
 using CommunityToolkit.WinUI.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
-using Microsoft.UI.Xaml.Data;
+using Cydenia.Controls;
 
 namespace Cydenia.Dialogs
 {
@@ -47,10 +47,9 @@ namespace Cydenia.Dialogs
         /// from TheTag.ColorSet (one time) and ColorPickerButton.IsEnabled with ColorCheckBox.IsChecked
         /// (two way, through NullBoolConverter).
         /// </summary>
-        private class TagPropertiesDialog_obj1_Bindings
+        private class TagPropertiesDialog_obj1_Bindings : XamlBindings
         {
             private readonly TagPropertiesDialog dataRoot;
-            private bool initialized = false;
             private Tag trackedTag;
 
             public TagPropertiesDialog_obj1_Bindings(TagPropertiesDialog dataRoot)
@@ -67,25 +66,12 @@ namespace Cydenia.Dialogs
                 {
                     if (initialized)
                     {
-                        dataRoot.ColorCheckBox.IsChecked = (bool?)LookupConverter("NullBoolConverter").ConvertBack(dataRoot.ColorPickerButton.IsEnabled, typeof(bool?), null, null);
+                        dataRoot.ColorCheckBox.IsChecked = (bool?)LookupConverter(dataRoot, "NullBoolConverter").ConvertBack(dataRoot.ColorPickerButton.IsEnabled, typeof(bool?), null, null);
                     }
                 });
             }
 
-            public void Loading(FrameworkElement src, object data)
-            {
-                Initialize();
-            }
-
-            public void Initialize()
-            {
-                if (!initialized)
-                {
-                    Update();
-                }
-            }
-
-            public void Update()
+            protected override void Update_()
             {
                 var tag = dataRoot.TheTag;
                 StopTracking();
@@ -97,17 +83,16 @@ namespace Cydenia.Dialogs
                     dataRoot.ColorCheckBox.IsChecked = tag.ColorSet;
                 }
                 Update_ColorCheckBox_IsChecked();
-                initialized = true;
             }
 
-            public void StopTracking()
+            public override void StopTracking()
             {
                 if (trackedTag != null)
                 {
                     trackedTag.PropertyChanged -= Tag_PropertyChanged;
                     trackedTag = null;
                 }
-                initialized = false;
+                base.StopTracking();
             }
 
             private void Tag_PropertyChanged(object sender, PropertyChangedEventArgs e)
@@ -120,12 +105,7 @@ namespace Cydenia.Dialogs
 
             private void Update_ColorCheckBox_IsChecked()
             {
-                dataRoot.ColorPickerButton.IsEnabled = (bool)LookupConverter("NullBoolConverter").Convert(dataRoot.ColorCheckBox.IsChecked, typeof(bool), null, null);
-            }
-
-            private IValueConverter LookupConverter(string key)
-            {
-                return (IValueConverter)(dataRoot.Resources.ContainsKey(key) ? dataRoot.Resources[key] : Application.Current.Resources[key]);
+                dataRoot.ColorPickerButton.IsEnabled = (bool)LookupConverter(dataRoot, "NullBoolConverter").Convert(dataRoot.ColorCheckBox.IsChecked, typeof(bool), null, null);
             }
         }
     }

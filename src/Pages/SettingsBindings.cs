@@ -1,44 +1,37 @@
 using System;
 using System.ComponentModel;
+using Cydenia.Controls;
 using Microsoft.UI.Xaml.Controls.Primitives;
 
 namespace Cydenia.Pages;
 
 /// <summary>
-/// What the settings pages' x:Bind bindings share. Initialize applies them once, when the page is
-/// loading; a two-way binding writes the control's value back on every change of it (by the user
-/// or by code) once initialized; one-way bindings follow the view model's PropertyChanged.
+/// What the settings pages' x:Bind bindings share. A two-way binding writes the control's value
+/// back on every change of it (by the user or by code) once initialized; one-way bindings follow
+/// the view model's PropertyChanged.
 /// </summary>
-internal abstract class SettingsBindings<TViewModel> where TViewModel : class, INotifyPropertyChanged
+internal abstract class SettingsBindings<TViewModel> : XamlBindings where TViewModel : class, INotifyPropertyChanged
 {
     private readonly Func<TViewModel> _getViewModel;
     private TViewModel _trackedViewModel;
-    protected bool initialized;
 
     protected SettingsBindings(Func<TViewModel> getViewModel)
     {
         _getViewModel = getViewModel;
     }
 
-    public void Initialize()
-    {
-        if (!initialized)
-            Update();
-    }
-
-    public void Update()
+    protected override void Update_()
     {
         var viewModel = _getViewModel();
         Track(viewModel);
         Update_(viewModel);
         UpdateOneWay(viewModel, null);
-        initialized = true;
     }
 
-    public void StopTracking()
+    public override void StopTracking()
     {
         Track(null);
-        initialized = false;
+        base.StopTracking();
     }
 
     /// <summary>
