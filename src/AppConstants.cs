@@ -46,10 +46,11 @@ public static class AppConstants
     public const string CLIPBOARD_FORMAT_CLIP = "CydeniaClip";
 
     /// <summary>
-    /// Keywords that stand for the recent list and the pinned list instead of a search.
+    /// Keywords that stand for the recent list and the pinned list instead of a search. No '#' in
+    /// front: LookupResources sorts a search starting with '#' as a tag search, by name.
     /// </summary>
-    public const string RECENT_TAG_NAME = "#recent";
-    public const string PINNED_TAG_NAME = "#pinned";
+    public const string RECENT_TAG_NAME = "<recent>";
+    public const string PINNED_TAG_NAME = "<pinned>";
 
     public const int MAX_RESULTS_RECENT = 500;
     public const int MAX_RESULTS_PINNED = 500;

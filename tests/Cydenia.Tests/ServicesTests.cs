@@ -12,8 +12,9 @@ namespace Cydenia.Tests;
 /// <summary>
 /// The services over copies of the shipped templates, with IniService in portable mode (program.ini
 /// and settings.ini beside the test assembly). One class, so the ini files are never shared by
-/// tests running at the same time.
+/// tests running at the same time; in the repositories' collection, as it searches too.
 /// </summary>
+[Collection("Repositories")]
 public class ServicesTests : IDisposable
 {
     private readonly string _dir = Directory.CreateTempSubdirectory("cydenia").FullName;
@@ -94,10 +95,12 @@ public class ServicesTests : IDisposable
         Assert.True(recent[0].Deleted);
         Assert.Equal(new[] { "beta.txt", "alpha one.txt" }, ds.LookupResources(tab, "")!.Select(r => r.Name));
 
-        var beta = recent[1];
-        beta.Pinned = true;
-        Assert.True(ds.AddUpdatePinned(beta));
-        Assert.Equal("beta.txt", Assert.Single(ds.LookupResources(tab, AppConstants.PINNED_TAG_NAME)!).Name);
+        foreach (var r in recent.Skip(1))
+        {
+            r.Pinned = true;
+            Assert.True(ds.AddUpdatePinned(r));
+        }
+        Assert.Equal(new[] { "beta.txt", "alpha one.txt" }, ds.LookupResources(tab, AppConstants.PINNED_TAG_NAME)!.Select(r => r.Name));
 
         tab.SortOrder = SortOrder.Ascending;
         var hit = Assert.Single(ds.LookupResources(tab, "alpha")!);
