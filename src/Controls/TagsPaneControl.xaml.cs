@@ -2,26 +2,35 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.ComponentModel;
 using CommunityToolkit.WinUI;
+using Cydenia.Dialogs;
+using Cydenia.Extensions;
 using Cydenia.Model;
 using Cydenia.Services;
 using Cydenia.ViewModel;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Controls.Primitives;
+using Microsoft.UI.Xaml.Input;
 using Windows.ApplicationModel.DataTransfer;
 
 namespace Cydenia.Controls
 {
     /// <summary>
     /// The tags pane: the tag tree of the files and folders, or of the clipboard. Clicking a tag
-    /// searches the active tab for it; dragging it onto an item tags the item.
+    /// searches the active tab for it; dragging it onto an item tags the item. Its menu makes a new
+    /// tag (under the tag it was opened on), and edits or deletes that tag.
     /// </summary>
     public sealed partial class TagsPaneControl : UserControl
     {
         private readonly Dictionary<TreeViewNode, TreeItemViewModel> _items = [];
         private readonly List<INotifyPropertyChanged> _watchedItems = [];
         private readonly List<INotifyCollectionChanged> _watchedLists = [];
+        private readonly MenuFlyout _tagMenu = new();
         private MainViewModel _viewModel;
         private bool _clipboard;
+        private TreeItemViewModel _menuItem;
+        private TreeItemViewModel _menuParent;
 
         public MainViewModel ViewModel
         {
@@ -47,6 +56,14 @@ namespace Cydenia.Controls
         public TagsPaneControl()
         {
             InitializeComponent();
+
+            foreach (var name in new[] { "NewTag", "TagProperties", "DeleteTag" })
+            {
+                var menuItem = new MenuFlyoutItem { Tag = name, Text = $"MenuItem_{name}".GetResourceString() };
+                menuItem.Click += TagMenu_Item_Click;
+                _tagMenu.Items.Add(menuItem);
+            }
+            TagsTreeView.RightTapped += TagsTreeView_RightTapped;
         }
 
         /// <summary>
@@ -140,6 +157,51 @@ namespace Cydenia.Controls
             if (args.InvokedItem is TreeViewNode node && _items.TryGetValue(node, out var item))
             {
                 Globals.App.MainWindow.ActiveCategoryPage?.FindDescendant<FileSearchControl>()?.SetSearchText(item.Tag.HashPath);
+            }
+        }
+
+        /// <summary>
+        /// Opens the menu on the tag under the pointer, or outside any tag with New tag only.
+        /// </summary>
+        private void TagsTreeView_RightTapped(object sender, RightTappedRoutedEventArgs e)
+        {
+            var container = (e.OriginalSource as DependencyObject)?.FindAscendantOrSelf(typeof(TreeViewItem)) as TreeViewItem;
+            var node = container != null ? TagsTreeView.NodeFromContainer(container) : null;
+            _menuItem = node != null ? _items.GetValueOrDefault(node) : null;
+            _menuParent = _menuItem != null ? _items.GetValueOrDefault(node.Parent) : null;
+
+            foreach (var menuItem in _tagMenu.Items)
+            {
+                menuItem.Visibility = (string)menuItem.Tag == "NewTag" || _menuItem != null ? Visibility.Visible : Visibility.Collapsed;
+            }
+            _tagMenu.ShowAt(TagsTreeView, new FlyoutShowOptions { Position = e.GetPosition(TagsTreeView) });
+            e.Handled = true;
+        }
+
+        private async void TagMenu_Item_Click(object sender, RoutedEventArgs e)
+        {
+            var item = _menuItem;
+            switch ((string)((MenuFlyoutItem)sender).Tag)
+            {
+                case "NewTag":
+                    var tag = new Tag { Category = _clipboard ? ResourceCategory.Clipboard : ResourceCategory.Files };
+                    if (await new TagPropertiesDialog(tag, item?.Tag, item != null, this).ShowAsync() == ContentDialogResult.Primary)
+                    {
+                        _viewModel.AddTagToTreeViewModel(tag, _clipboard);
+                    }
+                    break;
+                case "TagProperties":
+                    if (await new TagPropertiesDialog(item.Tag, _menuParent?.Tag, _menuParent != null, this).ShowAsync() == ContentDialogResult.Primary)
+                    {
+                        LoadTree();
+                    }
+                    break;
+                case "DeleteTag":
+                    if (App.DiServiceProvider.GetService<DataService>().DeleteTag(item.Tag))
+                    {
+                        _viewModel.RemoveTag(item.Tag);
+                    }
+                    break;
             }
         }
 

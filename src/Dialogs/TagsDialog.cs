@@ -53,13 +53,15 @@ public sealed partial class TagsDialog : ContentDialog
     private void TagsDialog_PrimaryButtonClick(ContentDialog sender, ContentDialogButtonClickEventArgs args)
     {
         var selected = _tagsListView.SelectedItems.Cast<Tag>().ToList();
+        var clipboard = ViewModel.Tab.Category == ResourceCategory.Clipboard;
         foreach (var path in _newTagsTextBox.Text.Split(';', System.StringSplitOptions.TrimEntries | System.StringSplitOptions.RemoveEmptyEntries))
         {
-            var tag = _dataService.AddUpdateRegularTag(path, ViewModel.Tab.Category);
+            // Regular tags are kept under Files, or Clipboard, where the tags tree and searches read them.
+            var tag = _dataService.AddUpdateRegularTag(path, clipboard ? ResourceCategory.Clipboard : ResourceCategory.Files);
             if (tag != null)
             {
                 selected.Add(tag);
-                Globals.App.AppViewModel.AddTagToTreeViewModel(tag, ViewModel.Tab.Category == ResourceCategory.Clipboard);
+                Globals.App.AppViewModel.AddTagToTreeViewModel(tag, clipboard);
             }
         }
         var removed = _commonTags.Where(t => !selected.Contains(t)).ToList();

@@ -426,9 +426,8 @@ namespace Cydenia.ViewModel
 						
 						if (localTag != null)
 						{
-							// After adding, the walk does not descend into the new item, so later
-							// segments are sought at this same level.
-							tags.Add(new TreeItemViewModel(localTag));
+							var item = new TreeItemViewModel(localTag);
+							tags.Add(item);
 
 							// The level is re-sorted by name through a new collection assigned to
 							// the property, which raises the change notice for the top level and
@@ -437,9 +436,6 @@ namespace Cydenia.ViewModel
 							{
 								if (clipboard)
 								{
-									// The new collection replaces ClipsTags, but the loop keeps
-									// adding to the old one held in tags until it moves to a child
-									// level.
 									ClipsTags = new ObservableCollection<TreeItemViewModel>(ClipsTags.OrderBy(it => it.Tag.Name));
 								}
 								else
@@ -451,6 +447,10 @@ namespace Cydenia.ViewModel
 							{
 								parent.Children = new ObservableCollection<TreeItemViewModel>(parent.Children.OrderBy(it => it.Tag.Name));
 							}
+
+							// The walk goes on in the new item's children.
+							tags = item.Children;
+							parent = item;
 						}
                     }
 				}

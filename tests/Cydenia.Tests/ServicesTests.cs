@@ -1,9 +1,11 @@
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using Cydenia.Data;
 using Cydenia.Interop;
 using Cydenia.Model;
 using Cydenia.Services;
+using Cydenia.ViewModel;
 using Microsoft.Data.Sqlite;
 using Xunit;
 
@@ -129,6 +131,37 @@ public class ServicesTests : IDisposable
         Assert.Equal(id, ds.AddUpdateKeywordsTag("report -draft", ResourceCategory.Files));
         var saved = ds.FilesRepository.GetTagByKeywords("report -draft", ResourceCategory.Files)!;
         Assert.Equal((TagType.KeywordsTag, 2), (saved.Type, saved.UsageCount));
+    }
+
+    [Fact]
+    public void Tags_MadeOnTheFoldersTab_AreKeptUnderFiles_WhereTheTreeAndTheHashSearchReadThem()
+    {
+        var ds = CreateDataService();
+        var parent = Path.Combine(_dir, "p");
+        var folder = new Resource { FolderId = ds.FilesRepository.AddUpdateContainingFolder(parent, false), Name = "x", Folder = true, Recent = true };
+        ds.FilesRepository.AddUpdateFileFolder(folder);
+        Directory.CreateDirectory(parent + "\\x");
+
+        // The category that TagsDialog gives a tag typed on the Folders tab.
+        var work = ds.AddUpdateRegularTag("work", ResourceCategory.Files)!;
+        Assert.True(ds.TagResource(folder, work));
+        Assert.Equal("work", Assert.Single(ds.CreateTagsTree()).Tag.Name);
+        var tab = new Tab { Type = TabType.FoldersTab, Category = ResourceCategory.Folders };
+        Assert.Equal("x", Assert.Single(ds.LookupResources(tab, "#work")!).Name);
+    }
+
+    [Fact]
+    public void AddTagToTreeViewModel_PutsEachNewSegmentOfAPathUnderTheOneBefore()
+    {
+        var ds = CreateDataService();
+        // MainViewModel's constructor loads the windows' layout, which needs Windows.
+        var vm = (MainViewModel)RuntimeHelpers.GetUninitializedObject(typeof(MainViewModel));
+        typeof(MainViewModel).GetField("_dataService", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(vm, ds);
+        vm.Tags = ds.CreateTagsTree();
+
+        vm.AddTagToTreeViewModel(ds.AddUpdateRegularTag("a/b", ResourceCategory.Files)!, false);
+        var a = Assert.Single(vm.Tags);
+        Assert.Equal(("a", "b"), (a.Tag.Name, Assert.Single(a.Children).Tag.Name));
     }
 
     [Fact]
