@@ -18,6 +18,8 @@ public sealed partial class PreviewWindow : Window
     /// </summary>
     public bool AutoShow { get; private set; }
 
+    private ResourceItemViewModel _itemAwaitingSize;
+
     public PreviewWindow()
     {
         InitializeComponent();
@@ -26,6 +28,7 @@ public sealed partial class PreviewWindow : Window
         ViewModel = Globals.App.AppViewModel;
         Title = "App_Name".GetResourceString();
         PreviewControl.ParentWindowHandle = Handle;
+        PreviewControl.SizeChanged += PreviewControl_SizeChanged;
 
         AppWindow.MoveAndResize(ViewModel.PreviewWindowRectNormal);
         ((OverlappedPresenter)AppWindow.Presenter).IsAlwaysOnTop = ViewModel.PreviewWindowStayOnTop;
@@ -38,9 +41,28 @@ public sealed partial class PreviewWindow : Window
     /// </summary>
     public void ShowPreview(ResourceItemViewModel item)
     {
-        PreviewControl.ViewModel = item;
         AutoShow = true;
         AppWindow.Show(false);
+
+        // A thumbnail is made at the control's size, which a window shown for the first time
+        // gets only at its first layout.
+        if (PreviewControl.ActualWidth > 0)
+        {
+            PreviewControl.ViewModel = item;
+        }
+        else
+        {
+            _itemAwaitingSize = item;
+        }
+    }
+
+    private void PreviewControl_SizeChanged(object sender, SizeChangedEventArgs e)
+    {
+        if (_itemAwaitingSize != null)
+        {
+            PreviewControl.ViewModel = _itemAwaitingSize;
+            _itemAwaitingSize = null;
+        }
     }
 
     public void HidePreview()

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Cydenia.Interop;
 using Cydenia.Services;
 using Cydenia.ViewModel;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.UI.Xaml.Controls;
 using Windows.Foundation;
 
@@ -59,6 +60,7 @@ namespace Cydenia.Controls
                 }
                 else
                 {
+                    _viewModel.Resource.SubResources ??= App.DiServiceProvider.GetService<DataService>().ClipsRepository.GetSubResources(_viewModel.Id);
                     PreviewText.Text = ClipsService.GetClipText(_viewModel.Resource) ?? _viewModel.Name;
                 }
 

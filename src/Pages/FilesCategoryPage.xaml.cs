@@ -657,6 +657,7 @@ public sealed partial class FilesCategoryPage : Page
     private void NoteItemButton_Click(object sender, RoutedEventArgs e)
     {
         SelectListViewItemFromButton(sender);
+        StoreBrowsedItems(GetSelectedItems());
         Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
     }
 
@@ -835,7 +836,8 @@ public sealed partial class FilesCategoryPage : Page
         var type = ViewModel.Tab.Type;
         if (type == TabType.BrowseTab)
         {
-            FolderBreadcrumbControl.Update(ViewModel.Tab.Address);
+            // The folder shown first starts the history.
+            FolderBreadcrumbControl.Update(ViewModel.Tab.Address, addToFolderHistory: FolderBreadcrumbControl.Folders.Count == 0);
         }
         MoreButton.Visibility = type == TabType.ClipboardTab ? Visibility.Collapsed : Visibility.Visible;
         // In paste-clip mode a click on a clip pastes it, as invoking a pinned clip does.
@@ -930,6 +932,8 @@ public sealed partial class FilesCategoryPage : Page
         }
         if (first.IsClipboard && (command == ResourceCommand.OpenCommand || command == ResourceCommand.CopyCommand))
         {
+            // The lists read clips without their data.
+            first.Resource.SubResources ??= _dataService.ClipsRepository.GetSubResources(first.Id);
             return _dataService.ClipsService.LoadClipToClipboard(first.Resource);
         }
         // Opening a folder in the browse tab goes into it.
@@ -988,6 +992,7 @@ public sealed partial class FilesCategoryPage : Page
 
     private async Task PasteClipToPreviousApp(List<Cydenia.ViewModel.ResourceItemViewModel> items)
     {
+        items[0].Resource.SubResources ??= _dataService.ClipsRepository.GetSubResources(items[0].Id);
         if (_dataService.ClipsService.LoadClipToClipboard(items[0].Resource))
         {
             Cydenia.Model.Globals.App.MainWindow.PasteToPreviousApp();
@@ -1050,7 +1055,9 @@ public sealed partial class FilesCategoryPage : Page
         }
         if (commit && name.Length > 0 && name != item.Name)
         {
-            var to = new Resource { Name = name, Address = address, Folder = item.Resource.Folder, Category = item.Resource.Category, Type = item.Resource.Type };
+            var to = (Resource)item.Resource.Clone();
+            to.Name = name;
+            to.Address = address;
             if (await _resourceService.RunCommand(ResourceCommand.RenameCommand, [item.Resource], [to]))
             {
                 _dataService.FilesService.RenameFileFolder(item.Resource, to);
@@ -1060,6 +1067,18 @@ public sealed partial class FilesCategoryPage : Page
             }
         }
         textBox.Text = item.Name;
+    }
+
+    /// <summary>
+    /// The Browse tab lists the entries of a folder that the data file doesn't hold with Id 0;
+    /// they are stored first, so that a pin, note or tag has an entry to go to.
+    /// </summary>
+    private void StoreBrowsedItems(IEnumerable<Cydenia.ViewModel.ResourceItemViewModel> items)
+    {
+        foreach (var item in items.Where(it => it.Id == 0))
+        {
+            item.Resource = _dataService.FilesRepository.EnsureFileFolder(item.Address, false, ResourceSource.UserSource) ?? item.Resource;
+        }
     }
 
     private void FilesListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
@@ -1139,6 +1158,7 @@ public sealed partial class FilesCategoryPage : Page
                 await EditTags(items);
                 break;
             case "Note":
+                StoreBrowsedItems(items);
                 Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
                 break;
             case "NewFolder":
@@ -1179,6 +1199,7 @@ public sealed partial class FilesCategoryPage : Page
 
     private async Task TogglePinned(List<Cydenia.ViewModel.ResourceItemViewModel> items)
     {
+        StoreBrowsedItems(items);
         bool pin = items.Any(it => !it.Resource.Pinned);
         foreach (var item in items)
         {
@@ -1225,6 +1246,7 @@ public sealed partial class FilesCategoryPage : Page
                 await EditTags([item]);
                 break;
             case "Note":
+                LastSelectedItem = item;
                 ListViewItemSelectionChanged?.Invoke(this, new ListViewItemSelectionChangedEventArgs { SelectedItems = [item] });
                 Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
                 break;

@@ -111,6 +111,29 @@ public class ServicesTests : IDisposable
     }
 
     [Fact]
+    public void Rename_ThroughFilesService_KeepsTheStoredEntryWithItsNote()
+    {
+        var ds = CreateDataService();
+        var folder = Path.Combine(_dir, "x", "d");
+        Directory.CreateDirectory(Path.Combine(_dir, "x"));
+        File.WriteAllText(folder + "\\a.txt", "");
+        AddFile(ds, folder, "a.txt");
+        var tab = new Tab { Type = TabType.FilesTab };
+        var listed = Assert.Single(ds.LookupResources(tab, "")!);
+        listed.Note = "keep";
+        Assert.True(ds.AddUpdateNote(listed));
+
+        // The target that the page builds: the listed entry under its new name.
+        var to = (Resource)listed.Clone();
+        to.Name = "b.txt";
+        to.Address = folder + "\\b.txt";
+        File.Move(listed.Address, to.Address);
+        Assert.True(ds.FilesService.RenameFileFolder(listed, to));
+        var renamed = Assert.Single(ds.LookupResources(tab, "")!);
+        Assert.Equal(("b.txt", "keep"), (renamed.Name, renamed.Note));
+    }
+
+    [Fact]
     public void Tags_NestedPathKeywordsTagAndTree()
     {
         var ds = CreateDataService();
