@@ -36,7 +36,7 @@ public static class AppConstants
     /// <summary>
     /// Days between checks for updates.
     /// </summary>
-    public const int CHECKFORUPDATES_DURATION = 7;
+    public const int CHECKFORUPDATES_DURATION = 30;
 
     public const int CLIPBOARD_MAXCLIPS_DEFAULT = 250;
 

@@ -231,7 +231,8 @@ public class ServicesTests : IDisposable
         ds.ClipsService.SetMonitoring(true);
         var s = new SettingsService(ds);
         Assert.True(s.SettingsGeneralViewModel!.RunAtStartup);
-        Assert.Equal(AppTheme.Light, s.SettingsGeneralViewModel.Theme);
+        // The update check's default is the General page's first choice.
+        Assert.Equal((AppTheme.Light, 30), (s.SettingsGeneralViewModel.Theme, s.SettingsGeneralViewModel.CheckForUpdatesDuration));
         Assert.Equal(("Ctrl+Shift+1", "Ctrl+Alt+V"), (s.SettingsHotkeysViewModel!.HotkeyFilesString, s.SettingsHotkeysViewModel.HotkeyPasteClipString));
         Assert.Equal((AppConstants.CLIPBOARD_MAXCLIPS_DEFAULT, true), (s.SettingsClipboardViewModel!.MaxClips, s.SettingsClipboardViewModel.MonitorClipboard));
         Assert.Equal(new[] { @"D:\", @"C:\" }, s.SettingsIndexingViewModel!.Folders);
