@@ -932,8 +932,6 @@ public sealed partial class FilesCategoryPage : Page
         }
         if (first.IsClipboard && (command == ResourceCommand.OpenCommand || command == ResourceCommand.CopyCommand))
         {
-            // The lists read clips without their data.
-            first.Resource.SubResources ??= _dataService.ClipsRepository.GetSubResources(first.Id);
             return _dataService.ClipsService.LoadClipToClipboard(first.Resource);
         }
         // Opening a folder in the browse tab goes into it.
@@ -992,7 +990,6 @@ public sealed partial class FilesCategoryPage : Page
 
     private async Task PasteClipToPreviousApp(List<Cydenia.ViewModel.ResourceItemViewModel> items)
     {
-        items[0].Resource.SubResources ??= _dataService.ClipsRepository.GetSubResources(items[0].Id);
         if (_dataService.ClipsService.LoadClipToClipboard(items[0].Resource))
         {
             Cydenia.Model.Globals.App.MainWindow.PasteToPreviousApp();

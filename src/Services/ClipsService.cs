@@ -465,6 +465,10 @@ public class ClipsService
 
     public bool LoadClipToClipboard(Resource resource, bool plainTextOnly = false)
     {
+        // The lists read clips without their data.
+        if (resource is { SubResources: null })
+            resource.SubResources = _dataService.ClipsRepository.GetSubResources(resource.Id);
+
         if (resource?.SubResources == null || !resource.SubResources.Any())
             return false;
 
