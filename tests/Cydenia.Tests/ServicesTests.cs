@@ -134,6 +134,31 @@ public class ServicesTests : IDisposable
     }
 
     [Fact]
+    public void ClipFromTheClipboardTabsList_HasItsDataWhenLoadedToTheClipboard()
+    {
+        var ds = CreateDataService();
+        ds.ClipsRepository.AddUpdateClip(new Resource
+        {
+            Type = ResourceType.TextClipboardResourceType, Category = ResourceCategory.Clipboard, Name = "hi",
+            SubResources = [new SubResource { Format = 13, Pick = true, BlobData = Encoding.Unicode.GetBytes("hi\0") }],
+        });
+        var listed = Assert.Single(ds.LookupResources(new Tab { Type = TabType.ClipboardTab }, "")!);
+
+        // ClipsService without its constructor, which registers clipboard formats with Windows.
+        var clips = (ClipsService)RuntimeHelpers.GetUninitializedObject(typeof(ClipsService));
+        typeof(ClipsService).GetField("_dataService", BindingFlags.NonPublic | BindingFlags.Instance)!.SetValue(clips, ds);
+        try
+        {
+            clips.LoadClipToClipboard(listed);
+        }
+        catch (DllNotFoundException)
+        {
+            // The clipboard itself is Windows'.
+        }
+        Assert.Equal(13, Assert.Single(listed.SubResources!).Format);
+    }
+
+    [Fact]
     public void Tags_NestedPathKeywordsTagAndTree()
     {
         var ds = CreateDataService();
