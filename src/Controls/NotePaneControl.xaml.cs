@@ -121,6 +121,7 @@ namespace Cydenia.Controls
             if (Globals.App.MainWindow.ActiveCategoryViewModel != null)
             {
                 DataService ds = App.DiServiceProvider.GetService<DataService>();
+                ds.StoreBrowsedItems(_selectedItems);
                 // Every selected item gets the same note text, so in a multi-selection any
                 // differing notes are overwritten.
                 foreach (ResourceItemViewModel item in _selectedItems)

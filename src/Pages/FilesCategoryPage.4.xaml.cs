@@ -34,7 +34,7 @@ public sealed partial class FilesCategoryPage : Page
                 if (draggedTag != null)
                 {
                     // A dragged tag wins over pasting, so tagging a folder never pastes into it.
-                    StoreBrowsedItems([resourceItem]);
+                    dataService.StoreBrowsedItems([resourceItem]);
                     dataService.TagResource(resourceItem.Resource, draggedTag.Tag);
                 }
                 else if (resourceItem.Resource.Folder)
@@ -51,7 +51,7 @@ public sealed partial class FilesCategoryPage : Page
 
     private async Task<bool> EditTags(IEnumerable<ResourceItemViewModel> resources)
     {
-        StoreBrowsedItems(resources);
+        _dataService.StoreBrowsedItems(resources);
         var tagsDialog = new TagsDialog(resources, ViewModel, this);
         await tagsDialog.ShowAsync();
         // Always true, whatever the dialog returns.

@@ -657,7 +657,7 @@ public sealed partial class FilesCategoryPage : Page
     private void NoteItemButton_Click(object sender, RoutedEventArgs e)
     {
         SelectListViewItemFromButton(sender);
-        StoreBrowsedItems(GetSelectedItems());
+        _dataService.StoreBrowsedItems(GetSelectedItems());
         Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
     }
 
@@ -1066,18 +1066,6 @@ public sealed partial class FilesCategoryPage : Page
         textBox.Text = item.Name;
     }
 
-    /// <summary>
-    /// The Browse tab lists the entries of a folder that the data file doesn't hold with Id 0;
-    /// they are stored first, so that a pin, note or tag has an entry to go to.
-    /// </summary>
-    private void StoreBrowsedItems(IEnumerable<Cydenia.ViewModel.ResourceItemViewModel> items)
-    {
-        foreach (var item in items.Where(it => it.Id == 0))
-        {
-            item.Resource = _dataService.FilesRepository.EnsureFileFolder(item.Address, false, ResourceSource.UserSource) ?? item.Resource;
-        }
-    }
-
     private void FilesListView_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
         LastSelectedItem = FilesListView.SelectedItem as Cydenia.ViewModel.ResourceItemViewModel;
@@ -1155,7 +1143,7 @@ public sealed partial class FilesCategoryPage : Page
                 await EditTags(items);
                 break;
             case "Note":
-                StoreBrowsedItems(items);
+                _dataService.StoreBrowsedItems(items);
                 Cydenia.Model.Globals.App.MainWindow.ShowNotePane(true, true);
                 break;
             case "NewFolder":
@@ -1196,7 +1184,7 @@ public sealed partial class FilesCategoryPage : Page
 
     private async Task TogglePinned(List<Cydenia.ViewModel.ResourceItemViewModel> items)
     {
-        StoreBrowsedItems(items);
+        _dataService.StoreBrowsedItems(items);
         bool pin = items.Any(it => !it.Resource.Pinned);
         foreach (var item in items)
         {

@@ -946,6 +946,18 @@ public class DataService : IDisposable
         }
     }
 
+    /// <summary>
+    /// The Browse tab lists the entries of a folder that the data file doesn't hold with Id 0;
+    /// they are stored first, so that a pin, note or tag has an entry to go to.
+    /// </summary>
+    public void StoreBrowsedItems(IEnumerable<ResourceItemViewModel> items)
+    {
+        foreach (var item in items.Where(it => it.Id == 0))
+        {
+            item.Resource = FilesRepository.EnsureFileFolder(item.Address, false, ResourceSource.UserSource) ?? item.Resource;
+        }
+    }
+
     public bool AddUpdateNote(Resource r)
     {
         r.AccessedOn = DateTime.UtcNow;
