@@ -499,7 +499,7 @@ namespace Cydenia.Data
         /// <summary>
         /// Runs a write under the mutex; true when it changed a row.
         /// </summary>
-        private bool ExecuteWrite(string sql, object args)
+        protected bool ExecuteWrite(string sql, object args)
         {
             var ret = false;
             WaitMutex();

@@ -364,8 +364,9 @@ public class FilesRepository : BaseRespository
     }
 
     /// <summary>
-    /// Updates the name and timestamps, the folder's containingFolders address and the full-text
-    /// name for a renamed entry. The row is found by toResource.Id.
+    /// Updates the name and timestamps, the containingFolders addresses of a folder and of the
+    /// folders under it, and the full-text name for a renamed entry. The row is found by
+    /// toResource.Id.
     /// </summary>
     public bool RenameFileFolder(Resource fromResource, Resource toResource)
     {
@@ -409,6 +410,17 @@ public class FilesRepository : BaseRespository
                         
                         ret = cmd.ExecuteNonQuery() > 0;
                     }
+                }
+
+                // The folders under it that have rows of their own move with it.
+                using (var cmd = _conn!.CreateCommand())
+                {
+                    cmd.CommandText =
+                        "update containingFolders set address=@address || substr(address, @length) where substr(address, 1, @length)=@from collate nocase";
+                    cmd.Parameters.AddWithValue("address", toResource.Address.TrimEnd('\\'));
+                    cmd.Parameters.AddWithValue("from", fromResource.Address.TrimEnd('\\') + "\\");
+                    cmd.Parameters.AddWithValue("length", fromResource.Address.TrimEnd('\\').Length + 1);
+                    cmd.ExecuteNonQuery();
                 }
             }
 
@@ -723,11 +735,12 @@ public class FilesRepository : BaseRespository
             }
 
             // A folderId of 0 here means GetFileFolder found no containing folder, so a new one is
-            // inserted without a lookup. For a root address a containingFolders row is also added,
-            // but the entry itself is stored with FolderId 0.
+            // inserted without a lookup. For a root address, which GetFileFolder doesn't look up,
+            // the containingFolders row is looked up or added, but the entry itself is stored with
+            // FolderId 0.
             if (folderId == 0)
             {
-                folderId = AddUpdateContainingFolder(containingFolderAddress, true);
+                folderId = AddUpdateContainingFolder(containingFolderAddress, !isRoot);
                 if (folderId == 0)
                 {
                     return null;
@@ -919,6 +932,12 @@ public class FilesRepository : BaseRespository
     /// </summary>
     private List<Resource>? TallyFilesFolders(string containingFolder, List<Resource>? dbResources, List<Resource>? availableResources)
     {
+        // Without a whole listing of the disk nothing is known to be gone or new.
+        if (availableResources == null)
+        {
+            return dbResources;
+        }
+
         var folderId = LookupContainingFolder(containingFolder);
         
         if (folderId <= 0)
@@ -942,6 +961,11 @@ public class FilesRepository : BaseRespository
                 // the list, so each disk entry pairs with at most one stored entry.
                 if (string.Compare(dbResource.Address, aResource.Address, true)==0)
                 {
+                    if (dbResource.Size != aResource.Size || dbResource.ModifiedOn.ToUnixTimeSeconds() != aResource.ModifiedOn.ToUnixTimeSeconds())
+                    {
+                        ExecuteWrite("update filesFolders set size=@size, modifiedOn=@modifiedOn where id=@id",
+                            new { size = (long)aResource.Size, modifiedOn = aResource.ModifiedOn, id = dbResource.Id });
+                    }
                     dbResource.Size = aResource.Size;
                     dbResource.ModifiedOn = aResource.ModifiedOn;
                     dbResource.Hidden = aResource.Hidden;
@@ -1096,9 +1120,9 @@ public class FilesRepository : BaseRespository
 
     /// <summary>
     /// Lists the direct subfolders and files of an address. Any error stops the listing and returns
-    /// what was gathered so far.
+    /// null.
     /// </summary>
-    private List<Resource> EnumerateFilesFoldersByAddress(string? address)
+    private List<Resource>? EnumerateFilesFoldersByAddress(string? address)
     {
         var files = new List<Resource>();
         
@@ -1147,6 +1171,7 @@ public class FilesRepository : BaseRespository
         }
         catch (Exception)
         {
+            return null;
         }
 
         return files;

@@ -136,7 +136,7 @@ namespace Cydenia.Data
             {
                 using (var command = _conn.CreateCommand())
                 {
-
+                    if (_transaction != null) command.Transaction = _transaction;
                     command.CommandText = strSelect;
                     command.Parameters.AddWithValue("@key", key);
 
@@ -203,6 +203,7 @@ namespace Cydenia.Data
 
             try {
                 using (var command = _conn.CreateCommand()) {
+                    if (_transaction != null) command.Transaction = _transaction;
                     command.CommandText = strDelete;
                     command.Parameters.AddWithValue("@key", key);
 

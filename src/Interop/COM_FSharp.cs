@@ -82,14 +82,13 @@ public enum KnownFolder { Downloads }
 public enum MF : uint
 {
     /// <summary>
-    /// STRING, ENABLED and UNCHECKED are 0, so HasFlag on them is always true. GRAYED (0x3) also
-    /// contains the DISABLED bit (0x2).
+    /// STRING, ENABLED and UNCHECKED are 0, so HasFlag on them is always true.
     /// </summary>
     STRING = 0x0,
     SEPARATOR = 0x800,
     ENABLED = 0x0,
     DISABLED = 0x2,
-    GRAYED = 0x3,
+    GRAYED = 0x1,
     CHECKED = 0x8,
     UNCHECKED = 0x0,
     POPUP = 0x10,
@@ -245,19 +244,19 @@ public interface ISharedBitmap
     /// </summary>
     [PreserveSig]
     [return: MarshalAs(UnmanagedType.I4)]
-    HResult Detach(out IntPtr phbm);
-    [PreserveSig]
-    [return: MarshalAs(UnmanagedType.I4)]
-    HResult GetFormat(out WTS_ALPHATYPE pat);
-    [PreserveSig]
-    [return: MarshalAs(UnmanagedType.I4)]
     HResult GetSharedBitmap(out IntPtr phbm);
     [PreserveSig]
     [return: MarshalAs(UnmanagedType.I4)]
     HResult GetSize([MarshalAs(UnmanagedType.Struct)] out SIZE pSize);
     [PreserveSig]
     [return: MarshalAs(UnmanagedType.I4)]
+    HResult GetFormat(out WTS_ALPHATYPE pat);
+    [PreserveSig]
+    [return: MarshalAs(UnmanagedType.I4)]
     HResult InitializeBitmap([In] IntPtr hbm, [In] WTS_ALPHATYPE wtsAT);
+    [PreserveSig]
+    [return: MarshalAs(UnmanagedType.I4)]
+    HResult Detach(out IntPtr phbm);
 }
 [SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 [ComImport]

@@ -24,6 +24,7 @@ public class AppsService
 
 		List<string> shortcutFilePaths = new List<string>();
 		var apps = GetWindowsApps();
+		var ret = true;
 
 		foreach (var app in apps)
 		{
@@ -37,7 +38,7 @@ public class AppsService
 				// Shortcuts already on disk are kept unless overwriteExisting is set.
 				if (!File.Exists(shortcutFilePath) || overwriteExisting)
 				{
-					CreateWindowsAppShortcut(shortcutsFolderPath, app);
+					ret &= CreateWindowsAppShortcut(shortcutsFolderPath, app);
 				}
 			}
 		}
@@ -59,7 +60,7 @@ public class AppsService
 			}
 		}
 
-		return true;
+		return ret;
 	}
 
 	private IEnumerable<WindowsApp> GetWindowsApps()

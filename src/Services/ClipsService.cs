@@ -522,8 +522,10 @@ public class ClipsService
                     Clipboard.GlobalUnlock(hGlobal);
                 }
 
-                // When SetClipboardData fails, hGlobal is neither freed nor retried.
+                // When SetClipboardData fails, hGlobal is freed here and not retried.
                 var result = Clipboard.SetClipboardData((uint)subResource.Format, hGlobal);
+                if (result == nint.Zero)
+                    Clipboard.GlobalFree(hGlobal);
 
                 // Note: clipboard now owns hGlobal on success.
                 // Do NOT call GlobalFree after SetClipboardData succeeds.

@@ -195,9 +195,8 @@ public class DataService : IDisposable
         {
             try
             {
-                // Migration steps run in order on the copied file. If any step throws, the copy
-                // stays partly migrated, because the file already exists and the template is then
-                // skipped.
+                // Migration steps run in order on the copied file. If any step throws, the partly
+                // migrated copy is deleted, so the template below is copied instead.
                 File.Copy(sourceFile, IniService.ClipsDataFilePath);
                 //add missing columns required for FZ database
                 AddMissingClipsColumns(IniService.ClipsDataFilePath);
@@ -206,6 +205,15 @@ public class DataService : IDisposable
             }
             catch (Exception)
             {
+                // The steps' pooled connections would keep the file open.
+                SqliteConnection.ClearAllPools();
+                try
+                {
+                    File.Delete(IniService.ClipsDataFilePath);
+                }
+                catch (Exception)
+                {
+                }
             }
         }
 

@@ -5,6 +5,7 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.Win32;
 using Microsoft.Windows.ApplicationModel.Resources;
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
@@ -39,7 +40,7 @@ namespace Cydenia.Services
         private DataService _dataService;
         private nint _dataQueueWindowHandle;
         private nint _serviceWindowHandle;
-        private Dictionary<string, string> _rootToFileSystemMap = [];
+        private ConcurrentDictionary<string, string> _rootToFileSystemMap = [];
 
         public FilesService(DataService dataService)
         {
@@ -76,9 +77,9 @@ namespace Cydenia.Services
         {
             // Get the service's PID
             int servicePid = 0;
-            // This uses the cached handle without refreshing it. If no lookup has run yet, the PID
-            // stays 0.
-            if (_serviceWindowHandle != nint.Zero)
+            // The handle is looked up again if it is not cached or no longer names a live window;
+            // without a service window the PID stays 0.
+            if (GetServiceWindowHandle() != nint.Zero)
             {
                 Hwnd.GetWindowThreadProcessId(_serviceWindowHandle, out servicePid);
             }
@@ -274,7 +275,7 @@ namespace Cydenia.Services
         {
             string buffer = "";
 
-            MemoryMappedFile mmFile = MemoryMappedFile.OpenExisting(AppConstants.SHAREDMEMORY_NAME);
+            using MemoryMappedFile mmFile = MemoryMappedFile.OpenExisting(AppConstants.SHAREDMEMORY_NAME);
             if (mmFile != null)
             {
                 using (MemoryMappedViewStream stream = mmFile.CreateViewStream(0,
@@ -492,7 +493,7 @@ namespace Cydenia.Services
 
                     // FileMode.Create truncates the stream or file, so a shorter JSON payload
                     // leaves no old trailing bytes.
-                    FileStream stream = File.Open(adsFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                    using FileStream stream = File.Open(adsFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                     stream.Write(JsonSerializer.SerializeToUtf8Bytes(adsJson));
                     stream.Close();
                 }

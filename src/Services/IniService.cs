@@ -88,23 +88,22 @@ namespace Cydenia.Services
                 int majorVersion = AppConstants.MAJOR_VERSION;
                 if (!string.IsNullOrEmpty(major))
                 {
-                    // If TryParse fails, it writes 0, not the default. So a non-numeric value
-                    // gives version 0, not the built-in number.
-                    int.TryParse(major, out majorVersion);
+                    // A non-numeric value keeps the built-in number.
+                    majorVersion = int.TryParse(major, out var parsed) ? parsed : majorVersion;
                 }
 
                 string minor = data["General"]["MinorVersion"];
                 int minorVersion = AppConstants.MINOR_VERSION;
                 if (!string.IsNullOrEmpty(minor))
                 {
-                    int.TryParse(minor, out minorVersion);
+                    minorVersion = int.TryParse(minor, out var parsed) ? parsed : minorVersion;
                 }
 
                 string build = data["General"]["Build"];
                 int buildVersion = AppConstants.BUILD_NUMBER;
                 if (!string.IsNullOrEmpty(build))
                 {
-                    int.TryParse(build, out buildVersion);
+                    buildVersion = int.TryParse(build, out var parsed) ? parsed : buildVersion;
                 }
 
                 this.ProductVersion = new Version(majorVersion, minorVersion, buildVersion);
@@ -123,8 +122,8 @@ namespace Cydenia.Services
                 int versionCode_int = this.VersionCode;
                 if (!string.IsNullOrEmpty(versionCode))
                 {
-                    // As above, an unparsable VersionCode becomes 0, not the previous value.
-                    int.TryParse(versionCode, out versionCode_int);
+                    // As above, an unparsable VersionCode keeps the previous value.
+                    versionCode_int = int.TryParse(versionCode, out var parsed) ? parsed : versionCode_int;
                     this.VersionCode = versionCode_int;
                 }
             }

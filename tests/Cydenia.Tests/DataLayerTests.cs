@@ -127,7 +127,8 @@ public class DataLayerTests : IDisposable
 
         var recentFiles = _files.GetFilesFoldersRecent(TabType.FilesTab, null)!;
         Assert.Equal(@"C:\Docs\report.txt", recentFiles.Single().Address);
-        Assert.Equal(ResourceType.FolderType, _files.GetFilesFoldersRecent(TabType.FoldersTab, null)!.Single().Type);
+        var listedFolder = _files.GetFilesFoldersRecent(TabType.FoldersTab, null)!.Single();
+        Assert.Equal(ResourceType.FolderType, listedFolder.Type);
 
         file.Pinned = true;
         Assert.True(_files.AddUpdatePinned(file));
@@ -143,6 +144,16 @@ public class DataLayerTests : IDisposable
         renamed.Address = @"C:\Docs\summary.txt";
         Assert.True(_files.RenameFileFolder(file, renamed));
         Assert.Equal("summary.txt", Names(_files.GetResourcesByKeywords(TabType.FilesTab, "summary", null)));
+
+        // A renamed folder takes the folders under it along, and no folder that only starts alike.
+        var subId = _files.AddUpdateContainingFolder(@"C:\Docs\Photos\2024", false);
+        var otherId = _files.AddUpdateContainingFolder(@"C:\Docs\Photos 2", false);
+        var movedFolder = (Resource)listedFolder.Clone();
+        movedFolder.Name = "Pictures";
+        movedFolder.Address = @"C:\Docs\Pictures";
+        Assert.True(_files.RenameFileFolder(listedFolder, movedFolder));
+        Assert.Equal(subId, _files.LookupContainingFolder(@"C:\Docs\Pictures\2024"));
+        Assert.Equal(otherId, _files.LookupContainingFolder(@"C:\Docs\Photos 2"));
 
         var tag = AddTag(_files, "work", ResourceCategory.Files);
         Assert.True(_files.TagResource(file, tag));

@@ -111,6 +111,18 @@ public class ServicesTests : IDisposable
     }
 
     [Fact]
+    public void Browse_AFolderThatCantBeListed_KeepsItsStoredEntries()
+    {
+        var ds = CreateDataService();
+        // A share that doesn't answer, as when its drive is disconnected.
+        var share = @"\\nas\share\docs";
+        AddFile(ds, share, "a.txt");
+        var tab = new Tab { Type = TabType.BrowseTab, Address = share };
+        Assert.Equal(share + "\\a.txt", Assert.Single(ds.LookupResources(tab, "")!).Address);
+        Assert.Single(ds.LookupResources(tab, "")!);
+    }
+
+    [Fact]
     public void Rename_ThroughFilesService_KeepsTheStoredEntryWithItsNote()
     {
         var ds = CreateDataService();
