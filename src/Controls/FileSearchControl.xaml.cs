@@ -407,7 +407,15 @@ public partial class FileSearchControl : UserControl
                 // start the search on [enter] or when suggestion selected
                 if (!string.IsNullOrEmpty(_suggestionSelectedText))
                 {
-                    AssignSearchText(_suggestionSelectedText);
+                    // The save entry keeps the query in the box and saves it, as choosing it does.
+                    if (_suggestionSelectedText != "Label_SaveCurrentKeywords".GetResourceString())
+                    {
+                        AssignSearchText(_suggestionSelectedText);
+                    }
+                    else
+                    {
+                        SaveCurrentKeywords();
+                    }
                     _suggestionSelectedText = string.Empty;
                 }
                 TriggerQuerySubmitted();

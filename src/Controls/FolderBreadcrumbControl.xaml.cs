@@ -217,13 +217,6 @@ namespace Cydenia.Controls
         /// </summary>
         private void PushFolder(string folderPath)
         {
-            // The oldest entry is dropped before the new path is added, so the count stays at 10
-            // or fewer.
-            if (_folderHistory.Count() >= _maxFolderHistory)
-            {
-                _folderHistory.RemoveAt(0);
-            }
-
             // Entries after the pointer are removed one at a time at the same index. With 5
             // entries and the pointer at 1, entries 2, 3 and 4 go and 2 remain.
             if (_folderHistoryPointer < _folderHistory.Count() - 1)
@@ -233,6 +226,13 @@ namespace Cydenia.Controls
                 {
                     _folderHistory.RemoveAt(_folderHistoryPointer + 1);
                 }
+            }
+
+            // The oldest entry is dropped after those and before the new path is added, so the
+            // count stays at 10 or fewer.
+            if (_folderHistory.Count() >= _maxFolderHistory)
+            {
+                _folderHistory.RemoveAt(0);
             }
 
             // If the entry before the last matches the new path (ignoring case), that earlier copy

@@ -93,9 +93,8 @@ namespace Cydenia.Controls
                 }
                 else
                 {
-                    // Cancel puts back the note captured for a single selection. With several
-                    // items selected, _originalNote keeps whatever an earlier single selection
-                    // set.
+                    // Cancel puts back the note that the selection started with, which is empty for
+                    // several items.
                     NoteTextBox.Text = _originalNote;
                     if (_originalNote != null)
                     {
@@ -165,6 +164,8 @@ namespace Cydenia.Controls
                 else
                 {
                     labelFilenames = string.Format(Extensions.Extensions.GetResourceString("Label_Note_Filename_MultiSelection"), selectedItems.Count());
+                    NoteTextBox.Text = "";
+                    _originalNote = NoteTextBox.Text;
                 }
             }
 

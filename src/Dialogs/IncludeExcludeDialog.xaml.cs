@@ -147,6 +147,8 @@ public sealed partial class IncludeExcludeDialog : ContentDialog
 
                     if (text.Length > 0)
                         sb.Append('\r');
+                    else
+                        nextNewlineIndex--; // no line break goes before the path
 
                     sb.Append(path);
                     sb.Append('\r');

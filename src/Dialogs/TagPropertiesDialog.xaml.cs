@@ -42,6 +42,17 @@ public sealed partial class TagPropertiesDialog : ContentDialog
         NestedCheckBox.IsEnabled = currentTag.Id == 0;
 
         TagNameTextBox.TextChanged += TagNameTextBox_TextChanged;
+
+        // A rejected save leaves the edited values on the tag; closing without a save puts the
+        // tag's own back.
+        var (name, parentId, colorSet, color) = (currentTag.Name, currentTag.ParentId, currentTag.ColorSet, currentTag.Color);
+        Closed += (sender, args) =>
+        {
+            if (args.Result != ContentDialogResult.Primary)
+            {
+                (currentTag.Name, currentTag.ParentId, currentTag.ColorSet, currentTag.Color) = (name, parentId, colorSet, color);
+            }
+        };
     }
 
     private void ContentDialog_PrimaryButtonClick(ContentDialog sender, ContentDialogButtonClickEventArgs args)
@@ -57,8 +68,8 @@ public sealed partial class TagPropertiesDialog : ContentDialog
         var originaltaglbl = TheTag.Name;
         var msg = "";
         var fSuccess = false;
-        // The new name is written to the tag before any check, so a failed check leaves the edited
-        // name on TheTag.
+        // The new name is written to the tag before any check; a failed check leaves the edited
+        // name on TheTag until the dialog closes.
         TheTag.Name = TagNameTextBox.Text;
 
 

@@ -18,6 +18,8 @@ public sealed partial class FilesCategoryPage : Page
     /// </summary>
     private async void gridResources_Drop(object sender, DragEventArgs e)
     {
+        // Marked before the first await, which returns to the event system.
+        e.Handled = true;
         if (e.DataView.Contains(StandardDataFormats.StorageItems))
         {
             var storageItems = await e.DataView.GetStorageItemsAsync();
@@ -46,7 +48,6 @@ public sealed partial class FilesCategoryPage : Page
                 }
             }
         }
-        e.Handled = true;
     }
 
     private async Task<bool> EditTags(IEnumerable<ResourceItemViewModel> resources)

@@ -138,7 +138,8 @@ public sealed partial class FilesCategoryPage : Page
     /// </summary>
     private bool IsOnlyControlKeyPressed()
     {
-        return !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Shift) && !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Menu) && !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.LeftWindows);
+        return !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Shift) && !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Menu) && !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.LeftWindows)
+            && !Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.RightWindows);
     }
 
     private bool IsModifierKeyPressed()
@@ -544,6 +545,7 @@ public sealed partial class FilesCategoryPage : Page
                 count++;
                 if (count > 25)
                 {
+                    folderName = baseFolderName;
                     path = Path.Combine(ViewModel.Tab.Address, ("Title_NewFolder").GetResourceString());
                     break;
                 }
