@@ -964,7 +964,7 @@ public class FilesRepository : BaseRespository
                     if (dbResource.Size != aResource.Size || dbResource.ModifiedOn.ToUnixTimeSeconds() != aResource.ModifiedOn.ToUnixTimeSeconds())
                     {
                         ExecuteWrite("update filesFolders set size=@size, modifiedOn=@modifiedOn where id=@id",
-                            new { size = (long)aResource.Size, modifiedOn = aResource.ModifiedOn, id = dbResource.Id });
+                            new { size = (long)aResource.Size, modifiedOn = aResource.ModifiedOn.ToUnixTimeSeconds(), id = dbResource.Id });
                     }
                     dbResource.Size = aResource.Size;
                     dbResource.ModifiedOn = aResource.ModifiedOn;
