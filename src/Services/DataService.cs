@@ -131,8 +131,9 @@ public class DataService : IDisposable
     private bool SetupDataFile()
     {
         // An old data file is moved to the current name only when the current file is missing. The
-        // overwrite flag matters only if the file appears between the check and the move. A failed
-        // move is ignored, and the template copy below then runs.
+        // overwrite flag matters only if the file appears between the check and the move. When the
+        // move fails (the file is locked, or can't be deleted), the old file is copied instead, so its
+        // data is still used; the template copy below runs only when that copy fails too.
         var oldDataFilePath = Path.Combine(IniService.DataFolderPath, "fz7.db");
         if (File.Exists(oldDataFilePath))
         {
@@ -144,6 +145,13 @@ public class DataService : IDisposable
                 }
                 catch (Exception)
                 {
+                    try
+                    {
+                        File.Copy(oldDataFilePath, IniService.DataFilePath, true);
+                    }
+                    catch (Exception)
+                    {
+                    }
                 }
             }
         }
