@@ -125,7 +125,7 @@ public class DataService : IDisposable
     }
 
     /// <summary>
-    /// copy sample file to destination folder
+    /// move or copy the old data file to the current name, else copy sample file to destination folder
     /// </summary>
     /// <returns>false if fails, true if successful</returns>
     private bool SetupDataFile()
