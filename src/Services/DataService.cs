@@ -56,7 +56,7 @@ public class DataService : IDisposable
 
         //shared clip database file methods
         SetupClipsDataFile(); // copy rx5 clips to fz if doesn't exists, migrate it
-        SetupDataFile(); // if data db file doesn't exists copy a sample file
+        SetupDataFile(); // if data db file doesn't exists move or copy the old one, else copy a sample file
 
         var connectionString = string.Format(AppConstants.CONNECTION_STRING, IniService.DataFilePath);
         _primaryDbConnection = new SqliteConnection(connectionString);
