@@ -132,8 +132,9 @@ public class DataService : IDisposable
     {
         // An old data file is moved to the current name only when the current file is missing. The
         // overwrite flag matters only if the file appears between the check and the move. When the
-        // move fails (the file is locked, or can't be deleted), the old file is copied instead, so its
-        // data is still used; the template copy below runs only when that copy fails too.
+        // move fails (the file is locked, or can't be deleted), SQLite's backup copies the old file
+        // instead, with what its open WAL still holds, so its data is still used; a part copy is
+        // deleted, and the template copy below runs only when that copy fails too.
         var oldDataFilePath = Path.Combine(IniService.DataFolderPath, "fz7.db");
         if (File.Exists(oldDataFilePath))
         {
@@ -147,10 +148,22 @@ public class DataService : IDisposable
                 {
                     try
                     {
-                        File.Copy(oldDataFilePath, IniService.DataFilePath, true);
+                        using var oldDataConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, oldDataFilePath));
+                        using var dataConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, IniService.DataFilePath));
+                        oldDataConnection.Open();
+                        oldDataConnection.BackupDatabase(dataConnection);
                     }
                     catch (Exception)
                     {
+                        // The pooled connection would keep the part copy open.
+                        SqliteConnection.ClearAllPools();
+                        try
+                        {
+                            File.Delete(IniService.DataFilePath);
+                        }
+                        catch (Exception)
+                        {
+                        }
                     }
                 }
             }
