@@ -148,10 +148,7 @@ public class DataService : IDisposable
                 {
                     try
                     {
-                        using var oldDataConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, oldDataFilePath));
-                        using var dataConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, IniService.DataFilePath));
-                        oldDataConnection.Open();
-                        oldDataConnection.BackupDatabase(dataConnection);
+                        BackupDataFile(oldDataFilePath, IniService.DataFilePath);
                     }
                     catch (Exception)
                     {
@@ -218,7 +215,7 @@ public class DataService : IDisposable
             {
                 // Migration steps run in order on the copied file. If any step throws, the partly
                 // migrated copy is deleted, so the template below is copied instead.
-                File.Copy(sourceFile, IniService.ClipsDataFilePath);
+                BackupDataFile(sourceFile, IniService.ClipsDataFilePath);
                 //add missing columns required for FZ database
                 AddMissingClipsColumns(IniService.ClipsDataFilePath);
                 RemoveNewLinesFromClipNames(IniService.ClipsDataFilePath);
@@ -259,6 +256,18 @@ public class DataService : IDisposable
         {
             RecreateClipsFullSearchTable();
         }
+    }
+
+    /// <summary>
+    /// Copies a database file with SQLite's backup, which reads it while another program holds it open
+    /// (a plain file copy is refused then) and takes what its WAL still holds.
+    /// </summary>
+    private static void BackupDataFile(string sourcePath, string destinationPath)
+    {
+        using var sourceConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, sourcePath));
+        using var destinationConnection = new SqliteConnection(string.Format(AppConstants.CONNECTION_STRING, destinationPath));
+        sourceConnection.Open();
+        sourceConnection.BackupDatabase(destinationConnection);
     }
 
     private void AddMissingClipsColumns(string dbPath)
