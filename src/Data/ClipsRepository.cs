@@ -14,8 +14,6 @@ namespace Cydenia.Data
     /// </summary>
     public class ClipsRepository : BaseRespository
     {
-        private const int CF_UNICODETEXT = 13;
-
         /// <summary>
         /// The clips that a clean-up may delete: neither pinned nor tagged, and not among the
         /// newest @maxClips.
@@ -159,7 +157,7 @@ namespace Cydenia.Data
         /// </summary>
         private void UpdateFullSearch(Resource r)
         {
-            var text = r.SubResources?.FirstOrDefault(s => s.Format == CF_UNICODETEXT && s.BlobData != null) is { } unicode
+            var text = r.SubResources?.FirstOrDefault(s => s.Format == Interop.Clipboard.CF_UNICODETEXT && s.BlobData != null) is { } unicode
                 ? Encoding.Unicode.GetString(unicode.BlobData).TrimEnd('\0')
                 : r.Type != ResourceType.ImageClipboardResourceType && r.Excerpt != null
                     ? Encoding.UTF8.GetString(r.Excerpt)

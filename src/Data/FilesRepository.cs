@@ -86,7 +86,7 @@ public class FilesRepository : BaseRespository
             // The queries in this class put the computed fullPath last in the select list, so the
             // final field holds the joined address. It is null when the left join finds no
             // containingFolders row.
-            if (!reader.IsDBNull(reader.FieldCount - 1) && !reader.IsDBNull(reader.FieldCount - 1))
+            if (!reader.IsDBNull(reader.FieldCount - 1))
             {
                 resource.Address = reader.GetString(reader.FieldCount - 1);
             }
@@ -348,11 +348,11 @@ public class FilesRepository : BaseRespository
                 cmd.CommandText = "select id from containingFolders where address=@address;";
                 cmd.Parameters.AddWithValue("address", address);
 
-                var r = cmd.ExecuteReader();
+                var reader = cmd.ExecuteReader();
 
-                if (r.Read())
+                if (reader.Read())
                 {
-                    result = r.GetInt32(0);
+                    result = reader.GetInt32(0);
                 }
             }
         }
@@ -494,22 +494,22 @@ public class FilesRepository : BaseRespository
         
         var cachedKeywordValue = CategoryKeywords[TabType.FilesTab];
         CategoryKeywords[TabType.FilesTab] = t.HashPath!;
-        var testResources = GetResourcesByKeywords(TabType.FilesTab, t.HashPath!, categoryTags);
+        var tabResources = GetResourcesByKeywords(TabType.FilesTab, t.HashPath!, categoryTags);
         CategoryKeywords[TabType.FilesTab] = cachedKeywordValue;
         
-        if (testResources != null)
+        if (tabResources != null)
         {
-            resources.AddRange(testResources);
+            resources.AddRange(tabResources);
         }
         
         cachedKeywordValue = CategoryKeywords[TabType.FoldersTab];
         CategoryKeywords[TabType.FoldersTab] = t.HashPath!;
-        testResources = GetResourcesByKeywords(TabType.FoldersTab, t.HashPath!, categoryTags);
+        tabResources = GetResourcesByKeywords(TabType.FoldersTab, t.HashPath!, categoryTags);
         CategoryKeywords[TabType.FoldersTab] = cachedKeywordValue;
         
-        if (testResources != null)
+        if (tabResources != null)
         {
-            resources.AddRange(testResources);
+            resources.AddRange(tabResources);
         }
 
         return resources;
@@ -757,8 +757,8 @@ public class FilesRepository : BaseRespository
             {
                 if (isFolder)
                 {
-                    DirectoryInfo fileInfo = new (address);
-                    modifiedOn = fileInfo.LastWriteTimeUtc;
+                    DirectoryInfo dirInfo = new (address);
+                    modifiedOn = dirInfo.LastWriteTimeUtc;
                     size = 0;
                 }
                 else
@@ -1137,16 +1137,16 @@ public class FilesRepository : BaseRespository
             foreach (string dir in Directory.GetDirectories(address, "*", new EnumerationOptions()
                          { AttributesToSkip = FileAttributes.None }))
             {
-                DirectoryInfo fileInfo = new DirectoryInfo(dir);
+                DirectoryInfo dirInfo = new DirectoryInfo(dir);
                 Resource resourceTemp = new Resource()
                 {
-                    Name = fileInfo.Name,
+                    Name = dirInfo.Name,
                     Address = dir,
                     Type = ResourceType.FolderType,
                     Category = ResourceCategory.Files,
                     Folder = true,
-                    ModifiedOn = fileInfo.LastWriteTime,
-                    Hidden = FileAttributes.Hidden == (fileInfo.Attributes & FileAttributes.Hidden),
+                    ModifiedOn = dirInfo.LastWriteTime,
+                    Hidden = FileAttributes.Hidden == (dirInfo.Attributes & FileAttributes.Hidden),
                 };
                 files.Add(resourceTemp);
             }

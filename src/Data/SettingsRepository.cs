@@ -45,7 +45,7 @@ namespace Cydenia.Data
             {
                 // Only "1" or "true" in any letter case counts as true; any other stored text
                 // gives false, not the default.
-                retVal = value == "1" || String.Compare(value, "true", true) == 0 ? true : false;
+                retVal = value == "1" || String.Compare(value, "true", true) == 0;
             }
             return retVal;
         }

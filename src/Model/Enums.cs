@@ -20,7 +20,7 @@ namespace Cydenia.Model
     }
 
     /// <summary>
-    /// Values are likely persisted as integers, so append new types rather than inserting.
+    /// Values are stored as integers, so append new types rather than inserting.
     /// </summary>
     public enum ResourceType
     {
