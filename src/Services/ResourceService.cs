@@ -128,11 +128,11 @@ namespace Cydenia.Services
 				switch (clip.Type)
 				{
 					case ResourceType.FileClipboardResourceType:
-						// Format 15 is looked for in the stored sub-resources. One marked Pick is
+						// CF_HDROP is looked for in the stored sub-resources. One marked Pick is
 						// preferred, then any matching one.
-						SubResource phdrop = clip.SubResources.FirstOrDefault(s => s.Pick && s.Format == 15);
+						SubResource phdrop = clip.SubResources.FirstOrDefault(s => s.Pick && s.Format == Interop.Clipboard.CF_HDROP);
 						if (phdrop == null)
-							phdrop = clip.SubResources.FirstOrDefault(s => s.Format == 15);
+							phdrop = clip.SubResources.FirstOrDefault(s => s.Format == Interop.Clipboard.CF_HDROP);
 						var filePaths = phdrop?.BlobData != null ? ClipsRepository.ParseHDropPaths(phdrop.BlobData) : null;
 
 						if (!string.IsNullOrEmpty(filePaths))
@@ -251,16 +251,16 @@ namespace Cydenia.Services
 
 		public async Task<IEnumerable<Resource>> DataPackageToResources(DataPackageView dpView)
 		{
-			List<Resource> _resources = new List<Resource>();
+			List<Resource> resources = new List<Resource>();
 
 			var storageItems = await dpView.GetStorageItemsAsync();
 			foreach (var item in storageItems)
 			{
 				Resource resource = new Resource { Name = item.Name, Address = item.Path };
-				_resources.Add(resource);
+				resources.Add(resource);
 			}
 
-			return _resources;
+			return resources;
 		}
 
 		public async Task<bool> RunCommand(ResourceCommand cmd, IEnumerable<Resource>? fromResources, IEnumerable<Resource>? toResources)
@@ -287,8 +287,7 @@ namespace Cydenia.Services
 				}
 
 				Clipboard.SetContent(pkg);
-				ret = true;
-				return ret;
+				return true;
 			}
 			else if (cmd == ResourceCommand.PasteCommand)
 			{
@@ -314,9 +313,9 @@ namespace Cydenia.Services
 				object clipboardOperation = await GetClipboardData("Preferred DropEffect");
 				if (clipboardOperation != null)
 				{
-					// The clipboard's "Preferred DropEffect" value 2 marks a cut. Any other value
-					// is pasted as a copy.
-					operation = ((uint)clipboardOperation == 2) ? DataPackageOperation.Move : DataPackageOperation.Copy;
+					// The clipboard's "Preferred DropEffect" value DROPEFFECT_MOVE marks a cut. Any
+					// other value is pasted as a copy.
+					operation = ((uint)clipboardOperation == (uint)DropEffects.DROPEFFECT_MOVE) ? DataPackageOperation.Move : DataPackageOperation.Copy;
 				}
 
 				DataPackageView dpView = Clipboard.GetContent();
@@ -342,8 +341,7 @@ namespace Cydenia.Services
 				// shell is not called.
 				if (string.Compare(fromResource.Address, toResource.Address, true) == 0)
 				{
-					ret = true;
-					return ret;
+					return true;
 				}
 				ret = await ShellFileOperation(cmd, fromResources, toResources);
 			}
@@ -406,42 +404,38 @@ namespace Cydenia.Services
 
 		public async Task<bool> ShellFileOperation(ResourceCommand cmd, DataPackageView dpView, string toAddress, DataPackageOperation operation = DataPackageOperation.None)
 		{
-			var tmp = new Resource();
-			tmp.Address = toAddress;
+			var toResource = new Resource();
+			toResource.Address = toAddress;
 			List<Resource> toResources = new List<Resource>();
-			toResources.Add(tmp);
+			toResources.Add(toResource);
 			var fromResources = await DataPackageToResources(dpView);
 			return await ShellFileOperation(cmd, fromResources, toResources, operation);
 		}
 
 		private async Task<bool> ShellFileOperation(ResourceCommand cmd, IEnumerable<Resource>? fromResources, IEnumerable<Resource>? toResources, DataPackageOperation operation = DataPackageOperation.None)
 		{
-			bool ret = false;
-
 			SHFILEOPSTRUCT lpFileOp = new();
 
 			lpFileOp.hwnd = _parentHwnd;
 			lpFileOp.fFlags = (short)(FileOperationFlags.FOF_ALLOWUNDO | FileOperationFlags.FOF_NOCONFIRMMKDIR);
 
-			StringBuilder tmp = new();
-			StringBuilder _toAddress = new();
+			StringBuilder fromAddresses = new();
+			StringBuilder toAddresses = new();
 
 			if (cmd == ResourceCommand.PasteCommand || cmd == ResourceCommand.RenameCommand)
 			{
-				string toAddress;
-				toAddress = toResources.First().Address;
+				string toAddress = toResources.First().Address;
 
 				if (cmd == ResourceCommand.PasteCommand)
 				{
 					foreach (Resource fromResource in fromResources)
 					{
-						tmp.Append(fromResource.Address);
-						tmp.Append('\0');
+						fromAddresses.Append(fromResource.Address);
+						fromAddresses.Append('\0');
 
-						// The value 8 is tested directly against the flags. Once the
-						// rename-on-collision flag is set, the folder comparison is skipped for
-						// the remaining sources.
-						if ((lpFileOp.fFlags & 8) == 0)
+						// Once the rename-on-collision flag is set, the folder comparison is
+						// skipped for the remaining sources.
+						if ((lpFileOp.fFlags & (short)FileOperationFlags.FOF_RENAMEONCOLLISION) == 0)
 						{
 							string tmpFromAddress = fromResource.Address;
 							if (File.Exists(fromResource.Address))
@@ -463,31 +457,31 @@ namespace Cydenia.Services
 					// pFrom is a list of paths, each ending in a null, and the list itself ends
 					// with an extra null. Without the final null the shell reads past the last
 					// path.
-					tmp.Append('\0');
+					fromAddresses.Append('\0');
 				}
 				if (cmd == ResourceCommand.RenameCommand)
 				{
-					tmp.Append(fromResources.First().Address);
-					tmp.Append('\0');
+					fromAddresses.Append(fromResources.First().Address);
+					fromAddresses.Append('\0');
 				}
-				_toAddress.Append(toAddress);
+				toAddresses.Append(toAddress);
 				// pTo needs the same double-null ending. The second null is expected to come from
 				// string marshalling, since only one is appended here.
-				_toAddress.Append('\0');
-				lpFileOp.pTo = _toAddress.ToString();
+				toAddresses.Append('\0');
+				lpFileOp.pTo = toAddresses.ToString();
 			}
 			else if (cmd == ResourceCommand.DeleteCommand)
 			{
 				foreach (var resource in fromResources)
 				{
-					tmp.Append(resource.Address);
-					tmp.Append('\0');
+					fromAddresses.Append(resource.Address);
+					fromAddresses.Append('\0');
 				}
-				tmp.Append('\0');
+				fromAddresses.Append('\0');
 				lpFileOp.pTo = null;
 			}
 
-			lpFileOp.pFrom = tmp.ToString();
+			lpFileOp.pFrom = fromAddresses.ToString();
 
 			switch (cmd)
 			{
@@ -514,9 +508,7 @@ namespace Cydenia.Services
 			}
 			// SHFileOperation returns zero even when the user cancels a step, so success also
 			// requires that no operation was aborted.
-			ret = SHFileOperation(ref lpFileOp) == 0 && !lpFileOp.fAnyOperationsAborted;
-
-			return ret;
+			return SHFileOperation(ref lpFileOp) == 0 && !lpFileOp.fAnyOperationsAborted;
 		}
 
 		private bool ShellExecute(ResourceCommand cmd, Resource resource)
