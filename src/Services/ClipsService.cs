@@ -22,8 +22,6 @@ public class ClipsService
     private nint _prevWndProc;
     private Hwnd.WndProcDelegate _wndProcDelegate;
     private Microsoft.UI.Xaml.Window _window;
-    private const uint WM_CLIPBOARDUPDATE = 0x031D;
-    private const int MAX_CLIPS = 250;
     private const int MAX_DEDUP_BLOB_BYTES = 1024 * 1024;
 
     private uint _cfClip;
@@ -89,7 +87,7 @@ public class ClipsService
 
     private nint WndProc(nint hwnd, uint message, nint wParam, nint lParam)
     {
-        if (message == WM_CLIPBOARDUPDATE)
+        if (message == (uint)WindowMessage.WM_CLIPBOARDUPDATE)
         {
             // WndProc runs on the UI thread while the timer callback runs on a pool thread; both
             // touch the timer and the pending title under this lock.
@@ -263,7 +261,7 @@ public class ClipsService
         };
 
         // A missing or non-positive setting falls back to 250 clips.
-        var maxClips = clipSettings?.MaxClips > 0 ? clipSettings.MaxClips : MAX_CLIPS;
+        var maxClips = clipSettings?.MaxClips > 0 ? clipSettings.MaxClips : AppConstants.CLIPBOARD_MAXCLIPS_DEFAULT;
 
         _dataService.ClipsRepository.AddUpdateClip(resource);
         _dataService.ClipsRepository.CleanUpClips(maxClips, false);
@@ -326,21 +324,21 @@ public class ClipsService
 
         foreach (var sub in subResources)
         {
-            if (sub.Format == 13 /* CF_UNICODETEXT */ ||
-                sub.Format == 1 /* CF_TEXT */ ||
-                sub.Format == 7 /* CF_OEMTEXT */ ||
+            if (sub.Format == Clipboard.CF_UNICODETEXT ||
+                sub.Format == Clipboard.CF_TEXT ||
+                sub.Format == Clipboard.CF_OEMTEXT ||
                 sub.Format == (int)Clipboard.CF_HTML ||
-                sub.Format == 15 /* CF_HDROP */)
+                sub.Format == Clipboard.CF_HDROP)
                 eager.Add(sub);
         }
 
         // Only one image format is read eagerly, by preference PNG, then DIBV5, DIB, BITMAP and
         // finally EMF, to avoid copying the same picture several times.
         var image = subResources.FirstOrDefault(IsPngFormat) ??
-                    subResources.FirstOrDefault(s => s.Format == 17 /* CF_DIBV5 */) ??
-                    subResources.FirstOrDefault(s => s.Format == 8 /* CF_DIB */) ??
-                    subResources.FirstOrDefault(s => s.Format == 2 /* CF_BITMAP */) ??
-                    subResources.FirstOrDefault(s => s.Format == 14 /* CF_ENHMETAFILE */);
+                    subResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIBV5) ??
+                    subResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIB) ??
+                    subResources.FirstOrDefault(s => s.Format == Clipboard.CF_BITMAP) ??
+                    subResources.FirstOrDefault(s => s.Format == Clipboard.CF_ENHMETAFILE);
 
         if (image != null)
             eager.Add(image);
@@ -490,7 +488,7 @@ public class ClipsService
                 if (plainTextOnlyTextClip && !IsPlainTextFormat(subResource.Format))
                     continue;
 
-                if (subResource.Format == 2 /* CF_BITMAP */)
+                if (subResource.Format == Clipboard.CF_BITMAP)
                 {
                     // CF_BITMAP is a GDI handle, not HGLOBAL — can't be copied via GlobalAlloc.
                     // Build an independent DDB from our owned DIB bytes.
@@ -502,7 +500,7 @@ public class ClipsService
                     continue;
                 }
 
-                var hGlobal = Clipboard.GlobalAlloc(2 /* GMEM_MOVEABLE */, (uint)subResource.BlobData.Length);
+                var hGlobal = Clipboard.GlobalAlloc(Clipboard.GMEM_MOVEABLE, (uint)subResource.BlobData.Length);
                 if (hGlobal == nint.Zero)
                     continue;
 
@@ -574,7 +572,7 @@ public class ClipsService
 
         // The explicit "\0" gives CF_UNICODETEXT its required terminator; "ab" becomes 6 bytes.
         var bytes = Encoding.Unicode.GetBytes(text + "\0");
-        if (!SetClipboardBytes(13 /* CF_UNICODETEXT */, bytes))
+        if (!SetClipboardBytes(Clipboard.CF_UNICODETEXT, bytes))
             return false;
 
         WriteAppClipMarker(0);
@@ -603,9 +601,9 @@ public class ClipsService
         // conversion.
         var png = clip.SubResources.FirstOrDefault(s => IsPngFormat(s) && HasBlob(s));
 
-        var sub = png ?? clip.SubResources.FirstOrDefault(s => s.Format == 17 && HasBlob(s)) // CF_DIBV5
-                  ?? clip.SubResources.FirstOrDefault(s => s.Format == 8 && HasBlob(s))      // CF_DIB
-                  ?? clip.SubResources.FirstOrDefault(s => s.Format == 2 && HasBlob(s));      // CF_BITMAP
+        var sub = png ?? clip.SubResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIBV5 && HasBlob(s))
+                  ?? clip.SubResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIB && HasBlob(s))
+                  ?? clip.SubResources.FirstOrDefault(s => s.Format == Clipboard.CF_BITMAP && HasBlob(s));
 
         if (sub?.BlobData == null)
             return (null, null);
@@ -619,7 +617,7 @@ public class ClipsService
 
     private static bool SetClipboardBytes(uint format, byte[] bytes)
     {
-        var hGlobal = Clipboard.GlobalAlloc(2 /* GMEM_MOVEABLE */, (uint)bytes.Length);
+        var hGlobal = Clipboard.GlobalAlloc(Clipboard.GMEM_MOVEABLE, (uint)bytes.Length);
         if (hGlobal == nint.Zero)
             return false;
 
@@ -651,7 +649,7 @@ public class ClipsService
     {
         // The id is written as 8 bytes; 0 marks a plain-text write that has no stored clip.
         var bytes = BitConverter.GetBytes(clipId);
-        var hGlobal = Clipboard.GlobalAlloc(2 /* GMEM_MOVEABLE */, (uint)bytes.Length);
+        var hGlobal = Clipboard.GlobalAlloc(Clipboard.GMEM_MOVEABLE, (uint)bytes.Length);
         if (hGlobal == nint.Zero)
             return;
 
@@ -688,7 +686,7 @@ public class ClipsService
             return;
 
         // A clip that already carries a bitmap wins
-        if (subResources.Any(s => s.Format == 2 /* CF_BITMAP */ || s.Format == 8 /* CF_DIB */ || s.Format == 17 /* CF_DIBV5 */))
+        if (subResources.Any(s => s.Format == Clipboard.CF_BITMAP || s.Format == Clipboard.CF_DIB || s.Format == Clipboard.CF_DIBV5))
             return;
 
         // Full-resolution decode — a bounded thumbnail sibling would be a
@@ -701,7 +699,7 @@ public class ClipsService
         {
             BlobData = blob,
             BlobSize = blob.Length,
-            Format = 2, // CF_BITMAP: our own top-down 32bpp DIB (see Gdi.HBitmapFromTopDownBgra32Dib)
+            Format = (int)Clipboard.CF_BITMAP, // our own top-down 32bpp DIB (see Gdi.HBitmapFromTopDownBgra32Dib)
             FormatName = "CF_BITMAP",
             Pick = false
         });
@@ -727,9 +725,9 @@ public class ClipsService
 
     private static void PickTextSubResource(List<SubResource> subResources)
     {
-        var sub = subResources.FirstOrDefault(s => s.Format == 13 /* CF_UNICODETEXT */) ??
-                  subResources.FirstOrDefault(s => s.Format == 1 /* CF_TEXT */) ??
-                  subResources.FirstOrDefault(s => s.Format == 7 /* CF_OEMTEXT */) ??
+        var sub = subResources.FirstOrDefault(s => s.Format == Clipboard.CF_UNICODETEXT) ??
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_TEXT) ??
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_OEMTEXT) ??
                   subResources.FirstOrDefault(s => s.Format == (int)Clipboard.CF_HTML);
 
         if (sub != null)
@@ -738,7 +736,7 @@ public class ClipsService
 
     private static void PickFileSubResource(List<SubResource> subResources)
     {
-        var sub = subResources.FirstOrDefault(s => s.Format == 15 /* CF_HDROP */);
+        var sub = subResources.FirstOrDefault(s => s.Format == Clipboard.CF_HDROP);
         if (sub != null)
             sub.Pick = true;
     }
@@ -748,8 +746,8 @@ public class ClipsService
         // CF_BITMAP is never picked, since its stored bytes are only the synthesized DIB and not
         // the original handle.
         var sub = subResources.FirstOrDefault(IsPngFormat) ??
-                  subResources.FirstOrDefault(s => s.Format == 17 /* CF_DIBV5 */) ??
-                  subResources.FirstOrDefault(s => s.Format == 8 /* CF_DIB */);
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIBV5) ??
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_DIB);
 
         if (sub != null)
             sub.Pick = true;
@@ -757,9 +755,9 @@ public class ClipsService
 
     private static bool IsPlainTextFormat(int format)
     {
-        return format == 13 /* CF_UNICODETEXT */ ||
-               format == 1 /* CF_TEXT */ ||
-               format == 7 /* CF_OEMTEXT */;
+        return format == Clipboard.CF_UNICODETEXT ||
+               format == Clipboard.CF_TEXT ||
+               format == Clipboard.CF_OEMTEXT;
     }
 
     private static bool IsPngFormat(SubResource subResource)
@@ -807,9 +805,9 @@ public class ClipsService
     // would merge distinct content.
     private static bool IsTextFormat(int format)
     {
-        return format == 13 /* CF_UNICODETEXT */ ||
-               format == 1 /* CF_TEXT */ ||
-               format == 7 /* CF_OEMTEXT */ ||
+        return format == Clipboard.CF_UNICODETEXT ||
+               format == Clipboard.CF_TEXT ||
+               format == Clipboard.CF_OEMTEXT ||
                format == (int)Clipboard.CF_HTML;
     }
 
@@ -850,18 +848,17 @@ public class ClipsService
     {
         // Files win over text because file copies often include text formats as well; text in turn
         // wins over images.
-        if (subResources.Any(s => s.Format == 15 /* CF_HDROP */))
+        if (subResources.Any(s => s.Format == Clipboard.CF_HDROP))
             return ResourceType.FileClipboardResourceType;
 
-        if (subResources.Any(s => s.Format == 13 || s.Format == 1 || s.Format == 7 ||
+        if (subResources.Any(s => s.Format == Clipboard.CF_UNICODETEXT || s.Format == Clipboard.CF_TEXT || s.Format == Clipboard.CF_OEMTEXT ||
                                   s.Format == (int)Clipboard.CF_HTML))
             return ResourceType.TextClipboardResourceType;
 
-        if (subResources.Any(s => s.Format == 8 || s.Format == 2 || s.Format == 17 ||
-                                  s.Format == 14 || IsPngFormat(s)))
+        if (subResources.Any(s => s.Format == Clipboard.CF_DIB || s.Format == Clipboard.CF_BITMAP || s.Format == Clipboard.CF_DIBV5 ||
+                                  s.Format == Clipboard.CF_ENHMETAFILE || IsPngFormat(s)))
             return ResourceType.ImageClipboardResourceType;
 
-        // The enum member name is used as declared.
         return ResourceType.ProprietoryClipboardResourceType;
     }
 
@@ -903,7 +900,7 @@ public class ClipsService
 
         try
         {
-            if (picked.Format == 13 /* CF_UNICODETEXT */)
+            if (picked.Format == Clipboard.CF_UNICODETEXT)
                 return Encoding.Unicode.GetString(picked.BlobData).TrimEnd('\0');
 
             if (picked.Format == (int)Clipboard.CF_HTML)
@@ -933,8 +930,8 @@ public class ClipsService
 
     private static string? GetHDropContainingFolder(List<SubResource> subResources)
     {
-        var sub = subResources.FirstOrDefault(s => s.Pick && s.Format == 15 /* CF_HDROP */) ??
-                  subResources.FirstOrDefault(s => s.Format == 15);
+        var sub = subResources.FirstOrDefault(s => s.Pick && s.Format == Clipboard.CF_HDROP) ??
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_HDROP);
 
         if (sub?.BlobData == null)
             return null;
@@ -959,8 +956,8 @@ public class ClipsService
 
     private static string? BuildFileNameList(List<SubResource> subResources)
     {
-        var sub = subResources.FirstOrDefault(s => s.Pick && s.Format == 15 /* CF_HDROP */) ??
-                  subResources.FirstOrDefault(s => s.Format == 15);
+        var sub = subResources.FirstOrDefault(s => s.Pick && s.Format == Clipboard.CF_HDROP) ??
+                  subResources.FirstOrDefault(s => s.Format == Clipboard.CF_HDROP);
 
         if (sub?.BlobData == null)
             return null;
@@ -981,23 +978,23 @@ public class ClipsService
     {
         return format switch
         {
-            1 => "CF_TEXT",
-            2 => "CF_BITMAP",
-            3 => "CF_METAFILEPICT",
-            4 => "CF_SYLK",
-            5 => "CF_DIF",
-            6 => "CF_TIFF",
-            7 => "CF_OEMTEXT",
-            8 => "CF_DIB",
-            9 => "CF_PALETTE",
-            10 => "CF_PENDATA",
-            11 => "CF_RIFF",
-            12 => "CF_WAVE",
-            13 => "CF_UNICODETEXT",
-            14 => "CF_ENHMETAFILE",
-            15 => "CF_HDROP",
-            16 => "CF_LOCALE",
-            17 => "CF_DIBV5",
+            Clipboard.CF_TEXT => "CF_TEXT",
+            Clipboard.CF_BITMAP => "CF_BITMAP",
+            Clipboard.CF_METAFILEPICT => "CF_METAFILEPICT",
+            Clipboard.CF_SYLK => "CF_SYLK",
+            Clipboard.CF_DIF => "CF_DIF",
+            Clipboard.CF_TIFF => "CF_TIFF",
+            Clipboard.CF_OEMTEXT => "CF_OEMTEXT",
+            Clipboard.CF_DIB => "CF_DIB",
+            Clipboard.CF_PALETTE => "CF_PALETTE",
+            Clipboard.CF_PENDATA => "CF_PENDATA",
+            Clipboard.CF_RIFF => "CF_RIFF",
+            Clipboard.CF_WAVE => "CF_WAVE",
+            Clipboard.CF_UNICODETEXT => "CF_UNICODETEXT",
+            Clipboard.CF_ENHMETAFILE => "CF_ENHMETAFILE",
+            Clipboard.CF_HDROP => "CF_HDROP",
+            Clipboard.CF_LOCALE => "CF_LOCALE",
+            Clipboard.CF_DIBV5 => "CF_DIBV5",
             _ => GetRegisteredFormatName(format)
         };
     }
