@@ -51,7 +51,7 @@ public class DataService : IDisposable
         // On a first install, this pauses for three seconds before either data file is touched.
         if (IniService.FirstTimeInstalled)
         {
-            Thread.Sleep(3000); // wait for sometime for other instances to get 
+            Thread.Sleep(3000);
         }
 
         //shared clip database file methods
@@ -478,7 +478,7 @@ public class DataService : IDisposable
     public IEnumerable<Resource>? LookupResources(Tab currentTab, string keywords, bool checkRemote = false)
     {
         List<Resource>? result = null;
-        var prevcategoryTags = CategoryTags;
+        var categoryTags = CategoryTags;
 
         var tabType = currentTab.Type;
         var pinnedSearch = keywords == AppConstants.PINNED_TAG_NAME;
@@ -496,19 +496,19 @@ public class DataService : IDisposable
                 case TabType.FoldersTab:
                     if (emptyKeywords)
                     {
-                        result = FilesRepository.GetFilesFoldersRecent(currentTab.Type, prevcategoryTags);
+                        result = FilesRepository.GetFilesFoldersRecent(currentTab.Type, categoryTags);
                     }
                     else if (pinnedSearch)
                     {
-                        result = FilesRepository.GetFilesFoldersPinned(currentTab.Type, prevcategoryTags);
+                        result = FilesRepository.GetFilesFoldersPinned(currentTab.Type, categoryTags);
                     }
                     else
                     {
-                        result = FilesRepository.GetResourcesByKeywords(currentTab.Type, keywords, prevcategoryTags);
+                        result = FilesRepository.GetResourcesByKeywords(currentTab.Type, keywords, categoryTags);
                     }
                     break;
                 case TabType.BrowseTab:
-                    result = FilesRepository.GetFilesFoldersByAddress(currentTab, prevcategoryTags);
+                    result = FilesRepository.GetFilesFoldersByAddress(currentTab, categoryTags);
                     break;
                 case TabType.ClipboardTab:
                     if (pinnedSearch)
@@ -580,10 +580,9 @@ public class DataService : IDisposable
     private List<Resource> SortResources(Tab tab, List<Resource> resources, bool keywordsContainTags)
     {
         //sorting
-        IOrderedEnumerable<Resource>? sorted = null;
         // OrderByDescending on a bool puts folders (true) before files. Each sort below only
         // orders items within those two groups.
-        sorted = resources.OrderByDescending(x => x.Folder); //prepare folders first / always for sorting
+        IOrderedEnumerable<Resource>? sorted = resources.OrderByDescending(x => x.Folder); //prepare folders first / always for sorting
 
         //if keywords contain tags, default to sort by name ascending
         var sortBy = keywordsContainTags ? SortBy.Name : tab.SortBy;

@@ -111,8 +111,7 @@ namespace Cydenia.Services
             if (_serviceWindowHandle == nint.Zero)
             {
                 // Start the service
-                string path = "";
-                path = System.IO.Path.Combine(_dataService.IniService.ServiceFolderPath, AppConstants.SERVICE_EXE_NAME);
+                string path = System.IO.Path.Combine(_dataService.IniService.ServiceFolderPath, AppConstants.SERVICE_EXE_NAME);
                 try
                 {
                     Process process = Process.Start(path);
@@ -241,7 +240,7 @@ namespace Cydenia.Services
 
             // Opens or creates a 1 MiB mapping. A buffer longer than the view, after UTF-16
             // encoding plus 2 null bytes, makes the write throw.
-            MemoryMappedFile mmFile = MemoryMappedFile.CreateOrOpen(AppConstants.SHAREDMEMORY_NAME, 1048576);
+            MemoryMappedFile mmFile = MemoryMappedFile.CreateOrOpen(AppConstants.SHAREDMEMORY_NAME, AppConstants.SHAREDMEMORY_SIZE);
             if (mmFile != null)
             {
                 using (MemoryMappedViewStream stream = mmFile.CreateViewStream(0, 0, MemoryMappedFileAccess.Write))

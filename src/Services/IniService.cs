@@ -386,10 +386,10 @@ namespace Cydenia.Services
                     sectionBody = sectionBody.Replace("\r", "\r\n");
                 }
 
-                var parser_2 = new StreamIniDataParser();
+                var sectionParser = new StreamIniDataParser();
                 // The body is parsed as keys with no section header, so they end up in
                 // data.Global.
-                IniData data = parser_2.ReadData(new StreamReader(new MemoryStream(_iniEncoding.GetBytes(sectionBody)), _iniEncoding));
+                IniData data = sectionParser.ReadData(new StreamReader(new MemoryStream(_iniEncoding.GetBytes(sectionBody)), _iniEncoding));
                 if (data == null)
                 {
                     return false;
@@ -397,28 +397,28 @@ namespace Cydenia.Services
 
                 // Load the current settings.ini
                 var parser = new FileIniDataParser();
-                IniData globalData = parser.ReadFile(_settingsIniFilePath, _iniEncoding);
-                if (globalData == null)
+                IniData settingsData = parser.ReadFile(_settingsIniFilePath, _iniEncoding);
+                if (settingsData == null)
                 {
                     return false;
                 }
 
                 // Remove the section if it already exists
-                if (globalData.Sections.ContainsSection(sectionName))
+                if (settingsData.Sections.ContainsSection(sectionName))
                 {
                     // The whole section is replaced, so keys missing from the new body are
                     // dropped.
-                    globalData.Sections.RemoveSection(sectionName);
+                    settingsData.Sections.RemoveSection(sectionName);
                 }
 
                 // Add all the keys from the new section to [sectionName] section
                 foreach (var key in data.Global)
                 {
-                    globalData[sectionName][key.KeyName] = key.Value;
+                    settingsData[sectionName][key.KeyName] = key.Value;
                 }
 
                 // Save the modified settings.ini
-                parser.WriteFile(_settingsIniFilePath, globalData, _iniEncoding);
+                parser.WriteFile(_settingsIniFilePath, settingsData, _iniEncoding);
             }
             catch
             {

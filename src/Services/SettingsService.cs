@@ -4,7 +4,7 @@ using System.IO;
 using System.Linq;
 using Cydenia.Interop;
 using Cydenia.Pages;
-using system = System;
+using Windows.System;
 
 namespace Cydenia.Services
 {
@@ -69,31 +69,28 @@ namespace Cydenia.Services
         public void LoadSettingsHotkeysViewModel()
         {
             SettingsHotkeysViewModel = new SettingsHotkeysViewModel();
-            int hotkeyFiles = 0;
-            int hotkeyFolders = 0;
-            int hotkeyClipboard = 0;
             // Each default hotkey is built from a modifier value and a key code. The same value is
             // passed as the fallback, so a missing key gives the built-in shortcut.
-            hotkeyFiles = Keyboard.HotkeyMerge(3, 49);
+            int hotkeyFiles = Keyboard.HotkeyMerge(3, (int)VirtualKey.Number1);
             int hotkey = hotkeyFiles;
             // Here hotkey starts at the default and is also given as the fallback, so the default
             // holds whichever value the call leaves in place.
             _dataService!.SettingsRepository.GetSetting("hotkeysFiles", ref hotkey, hotkeyFiles);
             SettingsHotkeysViewModel.HotkeyFiles = hotkey;
             SettingsHotkeysViewModel.HotkeyFilesString = Keyboard.HotkeyToString(SettingsHotkeysViewModel.HotkeyFiles);
-            hotkeyFolders = Keyboard.HotkeyMerge(3, 50);
+            int hotkeyFolders = Keyboard.HotkeyMerge(3, (int)VirtualKey.Number2);
             hotkey = hotkeyFolders;
             _dataService!.SettingsRepository.GetSetting("hotkeysFolders", ref hotkey, hotkeyFolders);
             SettingsHotkeysViewModel.HotkeyFolders = hotkey;
             SettingsHotkeysViewModel.HotkeyFoldersString = Keyboard.HotkeyToString(SettingsHotkeysViewModel.HotkeyFolders);
-            hotkeyClipboard = Keyboard.HotkeyMerge(3, 51);
+            int hotkeyClipboard = Keyboard.HotkeyMerge(3, (int)VirtualKey.Number3);
             hotkey = hotkeyClipboard;
             _dataService!.SettingsRepository.GetSetting("hotkeysClipboard", ref hotkey, hotkeyClipboard);
             SettingsHotkeysViewModel.HotkeyClipboard = hotkey;
             SettingsHotkeysViewModel.HotkeyClipboardString = Keyboard.HotkeyToString(SettingsHotkeysViewModel.HotkeyClipboard);
             // The paste-clip hotkey uses a different modifier value from the other three
             // shortcuts.
-            int hotkeyPasteClip = Keyboard.HotkeyMerge(6, 86);
+            int hotkeyPasteClip = Keyboard.HotkeyMerge(6, (int)VirtualKey.V);
             hotkey = hotkeyPasteClip;
             _dataService!.SettingsRepository.GetSetting("hotkeysPasteClip", ref hotkey, hotkeyPasteClip);
             SettingsHotkeysViewModel.HotkeyPasteClip = hotkey;
@@ -182,9 +179,6 @@ namespace Cydenia.Services
             SettingsIndexingViewModel.ExcludeSystemFolders = folders.HasFlag(StandardFoldersSet.System);
             SettingsIndexingViewModel.ExcludeProtectedFolders = folders.HasFlag(StandardFoldersSet.Protected);
             SettingsIndexingViewModel.ExcludeDotFolders = folders.HasFlag(StandardFoldersSet.Dot);
-            // Setting flags to zero here is not needed for correctness, since the out parameter is
-            // always reassigned by the callee.
-            flags = 0;
             GetIndexingStandardFilesExcluded(out flags);
             StandardFilesSet files = (StandardFilesSet)flags;
             SettingsIndexingViewModel.ExcludeHiddenFiles = files.HasFlag(StandardFilesSet.Hidden);
@@ -259,7 +253,7 @@ namespace Cydenia.Services
 
         public string GetDefaultFileManagerCommandLine()
         {
-            string windir = system.Environment.GetFolderPath(system.Environment.SpecialFolder.Windows);
+            string windir = Environment.GetFolderPath(Environment.SpecialFolder.Windows);
             // %1 is left in the string as a placeholder for the target path. For example, with the
             // Windows folder at C:\Windows the result is "C:\Windows\explorer.exe"
             // /e,/select,"%1".
@@ -277,9 +271,9 @@ namespace Cydenia.Services
 
         public string GetDefaultCommandPromptCommandLine()
         {
-            string rdir = system.Environment.GetFolderPath(system.Environment.SpecialFolder.System);
+            string systemFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
             // No placeholder is added here: the prompt is started without a target argument.
-            return string.Format("\"{0}\\cmd.exe\"", rdir);
+            return string.Format("\"{0}\\cmd.exe\"", systemFolder);
         }
 
         /// <summary>
@@ -299,13 +293,13 @@ namespace Cydenia.Services
 
         public string GetDefaultImageEditorCommandLine()
         {
-            string rdir = system.Environment.GetFolderPath(system.Environment.SpecialFolder.System);
-            return string.Format("\"{0}\\mspaint.exe\" \"%1\"", rdir);
+            string systemFolder = Environment.GetFolderPath(Environment.SpecialFolder.System);
+            return string.Format("\"{0}\\mspaint.exe\" \"%1\"", systemFolder);
         }
 
         public bool IsIndexingComplete() => IsIndexingComplete(out _);
 
-        public bool IsIndexingComplete(out system.DateTimeOffset indexingLastRun)
+        public bool IsIndexingComplete(out DateTimeOffset indexingLastRun)
         {
             // A default DateTimeOffset has year 1, so if the key is missing this method returns
             // false.
@@ -495,17 +489,15 @@ namespace Cydenia.Services
         public bool SetIndexingStandardFilesExcluded(int flags)
         {
             string list = "";
-            // The file flags are decoded here through StandardFoldersSet rather than
-            // StandardFilesSet.
-            StandardFoldersSet set = (StandardFoldersSet)flags;
+            StandardFilesSet set = (StandardFilesSet)flags;
 
-            if (set.HasFlag(StandardFoldersSet.Hidden))
+            if (set.HasFlag(StandardFilesSet.Hidden))
             {
                 if (list.Any())
                     list += ",";
                 list += "\"hidden\"";
             }
-            if (set.HasFlag(StandardFoldersSet.System))
+            if (set.HasFlag(StandardFilesSet.System))
             {
                 if (list.Any())
                     list += ",";
