@@ -18,7 +18,7 @@ namespace Cydenia.Interop
 
         /// <summary>判断格式 ID（8=CF_DIB, 17=CF_DIBV5）</summary>
         public static bool IsDibFormat(int format) =>
-            format == 8 || format == 17;
+            format == Clipboard.CF_DIB || format == Clipboard.CF_DIBV5;
 
         /// <summary>
         /// 将 DIB 转为完整 BMP 字节，并计算 bfOffBits

@@ -19,7 +19,7 @@ namespace Cydenia.Interop
 		private static Guid BHID_ThumbnailHandler =
 	new Guid("7b2e650a-8e20-4f4a-b09e-6597afc72fb0");
 		private static Guid CLSID_LocalThumbnailCache = new Guid("50EF4544-AC9F-4A8E-B21B-8A26180DB13F");
-		private static Guid CLSID_ThumbnailCache = new Guid("F676C15D-596A-4ce2-8234-33996F445DB1");
+		private static Guid IID_IThumbnailCache = new Guid("F676C15D-596A-4ce2-8234-33996F445DB1");
 		private string[] _imageFileExtensions = { ".png", ".jpg", ".jpeg", ".bmp", ".gif", ".tiff", ".ico", ".jfif" };
 
         public ThumbnailProvider(Image imageControl)
@@ -83,7 +83,7 @@ namespace Cydenia.Interop
                 // ancestor the image control's own size is used.
                 var container = (FrameworkElement)ImageControl.FindAscendantOrSelf(typeof(Cydenia.Controls.FilePreviewControl));
 
-                var hbitmap = await GetThumbnailWriteableBitmap(filePath, (int)(container ?? ImageControl).ActualWidth, (int)(container ?? ImageControl).ActualHeight);
+                var hbitmap = await GetThumbnailHBitmap(filePath, (int)(container ?? ImageControl).ActualWidth, (int)(container ?? ImageControl).ActualHeight);
 
                 if (hbitmap != IntPtr.Zero)
                 {
@@ -107,41 +107,38 @@ namespace Cydenia.Interop
         /// Returns IntPtr.Zero when the shell cannot resolve the path; otherwise the caller owns
         /// the returned HBITMAP and must delete it.
         /// </summary>
-        private async Task<IntPtr> GetThumbnailWriteableBitmap(string filePath, int width, int height)
+        private async Task<IntPtr> GetThumbnailHBitmap(string filePath, int width, int height)
         {
-            IntPtr ret = IntPtr.Zero;
             // Shell thumbnail extraction can be slow, so it runs on the thread pool instead of the
             // UI thread.
-            Task<IntPtr> task = Task.Run(() =>
+            return await Task.Run(() =>
             {
-                IntPtr hBmp2 = IntPtr.Zero;
+                IntPtr hBitmap = IntPtr.Zero;
                 IShellItem item = null;
                 var IID_IShellItem2 = new Guid("7E9FB0D3-919F-4307-AB2E-9B1860310C93");
-                int hr = (int)Shell.SHCreateItemFromParsingName(filePath, IntPtr.Zero, IID_IShellItem2, out item);
-                if (hr == 0)
+                HResult hr = Shell.SHCreateItemFromParsingName(filePath, IntPtr.Zero, IID_IShellItem2, out item);
+                if (hr == HResult.S_OK)
                 {
                     int w = 0;
                     int h = 0;
                     SIZE sz = new SIZE();
                     // The request is a square of the smaller side, e.g. an 800x600 pane asks for
                     // 600x600.
-                    var wvSize = width > height ? height : width;
+                    var thumbnailSize = width > height ? height : width;
                     if (w > 0 && h > 0)
                     {
-                        if (w * 5 < wvSize || h * 5 < wvSize)
+                        if (w * 5 < thumbnailSize || h * 5 < thumbnailSize)
                         {
-                            wvSize = w * 5 > h * 5 ? h * 5 : w * 5;
+                            thumbnailSize = w * 5 > h * 5 ? h * 5 : w * 5;
                         }
                     }
-                    sz.Width = wvSize;
-                    sz.Height = wvSize;
-                    ((IShellItemImageFactory)item).GetImage(sz, ThumbnailOptions.ScaleUp, out hBmp2);
+                    sz.Width = thumbnailSize;
+                    sz.Height = thumbnailSize;
+                    ((IShellItemImageFactory)item).GetImage(sz, ThumbnailOptions.ScaleUp, out hBitmap);
                     Marshal.ReleaseComObject(item);
                 }
-                return hBmp2;
+                return hBitmap;
             });
-            ret = await task;
-            return ret;
         }
         protected virtual void Dispose(bool disposing)
         {

@@ -58,14 +58,14 @@ internal class DetectBlankWindow
         int pixelCount = pixels.Length / 4;
 
         // Use the first pixel as the color reference
-        byte r0 = pixels[0], g0 = pixels[1], b0 = pixels[2]; // assume premultiplied BGRA; a doesn't change uniformity
+        byte b0 = pixels[0], g0 = pixels[1], r0 = pixels[2]; // assume premultiplied BGRA; a doesn't change uniformity
 
         int sameCount = 0;
         // Compares the first three bytes of each pixel with the first pixel, which counts itself.
         // Example: 980 of 1000 matching gives 0.98, which meets the default threshold.
         for (int i = 0; i < pixels.Length; i += 4)
         {
-            if (pixels[i] == r0 && pixels[i + 1] == g0 && pixels[i + 2] == b0)
+            if (pixels[i] == b0 && pixels[i + 1] == g0 && pixels[i + 2] == r0)
                 sameCount++;
         }
 

@@ -85,11 +85,9 @@ internal static class PasswordHeuristics
 
     private static double DistinctCharRatio(string s)
     {
-        int distinct = 0;
         var set = new System.Collections.Generic.HashSet<char>(s);
-        distinct = set.Count;
         // The length is at least 8 here, so there is no division by zero.
-        return (double)distinct / s.Length;
+        return (double)set.Count / s.Length;
     }
 
     private static double ShannonEntropyPerChar(string s)

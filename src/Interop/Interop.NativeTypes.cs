@@ -9,8 +9,6 @@ namespace Cydenia.Interop;
 [SuppressMessage("Design", "CA1069:Enums values should not be duplicated")]
 [SuppressMessage("Naming", "CA2204:Literals should be spelled correctly")]
 [SuppressMessage("Usage", "CA2249:Consider using 'string.Contains' instead of 'string.IndexOf'")]
-[SuppressMessage("Design", "CA1069:Enums values should not be duplicated")]
-[SuppressMessage("Design", "CA1069:Enums values should not be duplicated")]
 [Flags]
 public enum ClassContext : uint
 {
@@ -105,8 +103,6 @@ public struct MOUSEINPUT
     public IntPtr dwExtraInfo;
 }
 [SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
-[SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
-[SuppressMessage("Design", "CA1069:Enums values should not be duplicated")]
 [SuppressMessage("Design", "CA1069:Enums values should not be duplicated")]
 [Flags]
 public enum StorageMode : uint
@@ -193,7 +189,6 @@ public struct INPUT
     public InputUnion U;
 }
 [SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
-[SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 public enum ShellFileOperationFlags : uint
 {
     FOF_MULTIDESTFILES = 0x1,
@@ -217,7 +212,6 @@ public enum ShellFileOperationFlags : uint
     /// </summary>
     FOF_NO_UI = (FOF_SILENT | FOF_NOCONFIRMATION | FOF_NOERRORUI | FOF_NOCONFIRMMKDIR)
 }
-[SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 [SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 [Flags]
 public enum ShellFileOperations : uint
@@ -288,7 +282,6 @@ public interface IThumbnailCache
 /// <summary>
 /// DROPEFFECT_SCROLL is the top bit, 0x80000000, which fits only because the enum is uint.
 /// </summary>
-[SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 [SuppressMessage("Interoperability", "CA1401:P/Invokes should not be visible")]
 [Flags]
 public enum DropEffects : uint
