@@ -437,18 +437,18 @@ namespace Cydenia.Services
 						// skipped for the remaining sources.
 						if ((lpFileOp.fFlags & (short)FileOperationFlags.FOF_RENAMEONCOLLISION) == 0)
 						{
-							string tmpFromAddress = fromResource.Address;
+							string fromFolder = fromResource.Address;
 							if (File.Exists(fromResource.Address))
 							{
-								tmpFromAddress = PathRemoveFileName(fromResource.Address);
+								fromFolder = PathRemoveFileName(fromResource.Address);
 							}
-							tmpFromAddress = PathAddDirectorySeparator(tmpFromAddress);
+							fromFolder = PathAddDirectorySeparator(fromFolder);
 							toAddress = PathAddDirectorySeparator(toAddress);
 
 							// If the source already lives in the target folder, pasting would
 							// overwrite the item with itself, so the shell is asked to create a
 							// renamed copy instead.
-							if (string.Compare(tmpFromAddress, toAddress, true) == 0)
+							if (string.Compare(fromFolder, toAddress, true) == 0)
 							{
 								lpFileOp.fFlags |= (short)FileOperationFlags.FOF_RENAMEONCOLLISION;
 							}
