@@ -164,7 +164,7 @@ public sealed partial class FilesCategoryPage : Page
             return;
         // Up on the first item moves focus to the search box. Marking the key handled keeps the
         // list from processing it as well.
-        if (FilesListView.IndexFromContainer(focusedElement as UIElement) == 0)
+        if (FilesListView.IndexFromContainer(focusedElement) == 0)
         {
             SearchControl.Focus(FocusState.Keyboard);
             e.Handled = true;
@@ -255,7 +255,7 @@ public sealed partial class FilesCategoryPage : Page
             {
                 key = e.Key - Windows.System.VirtualKey.Number0;
             }
-            long elapsedMS = (long)((DateTime.UtcNow.Ticks - _controlKeyUpTicks) / TimeSpan.TicksPerMillisecond);
+            long elapsedMS = (DateTime.UtcNow.Ticks - _controlKeyUpTicks) / TimeSpan.TicksPerMillisecond;
 
             bool isCtrlKeyDown = Cydenia.Interop.Keyboard.IsKeyDown(Windows.System.VirtualKey.Control) && IsOnlyControlKeyPressed();
             // Digits extend the open shortcut while Ctrl is held, or within
@@ -371,16 +371,16 @@ public sealed partial class FilesCategoryPage : Page
                     // The radio check marks are synced by matching each item's Tag against the
                     // enum name.
                     if (ViewModel.Tab.SortBy.ToString() == tag)
-                        ((RadioMenuFlyoutItem)menuItem).IsChecked = true;
+                        item.IsChecked = true;
                     else
-                        ((RadioMenuFlyoutItem)menuItem).IsChecked = false;
+                        item.IsChecked = false;
                 }
                 if (item.GroupName == "SortOrder")
                 {
                     if (ViewModel.Tab.SortOrder.ToString() == tag)
-                        ((RadioMenuFlyoutItem)menuItem).IsChecked = true;
+                        item.IsChecked = true;
                     else
-                        ((RadioMenuFlyoutItem)menuItem).IsChecked = false;
+                        item.IsChecked = false;
                 }
             }
         }
@@ -449,9 +449,8 @@ public sealed partial class FilesCategoryPage : Page
         }
         foreach (var menuItem in menu.Items)
         {
-            if (menuItem is MenuFlyoutItem)
+            if (menuItem is MenuFlyoutItem item)
             {
-                var item = (MenuFlyoutItem)menuItem;
                 var tag = item.Tag as string;
                 switch (ViewModel.Tab.Type)
                 {
@@ -1306,7 +1305,7 @@ public sealed partial class FilesCategoryPage : Page
 
     private void FilesListView_Drop(object sender, DragEventArgs e)
     {
-        gridResources_Drop(sender, e);
+        HandleDrop(sender, e);
     }
 
     private Cydenia.ViewModel.ResourceItemViewModel? GetResourceItemFromCursorPos(object sender)

@@ -25,9 +25,6 @@ public sealed partial class SettingsPage : Page
     /// </summary>
     private void navigationView_ItemInvoked(NavigationView sender, NavigationViewItemInvokedEventArgs args)
     {
-        // Only sets the transition on a local options object; nothing below uses it.
-        var t = new FrameNavigationOptions();
-        t.TransitionInfoOverride = args.RecommendedNavigationTransitionInfo;
         // Every pane is tested against the invoked item, so exactly one becomes visible; an item
         // with no matching pane would collapse all of them.
         GeneralSettingsPage.Visibility = (args.InvokedItemContainer == GeneralPageButton) ? Visibility.Visible : Visibility.Collapsed;

@@ -1,7 +1,7 @@
 namespace Cydenia.Pages
 {
     /// <summary>
-    /// Not bit flags; values are sequential, unlike StandardFoldersSet.
+    /// Read and written as bit flags, as StandardFoldersSet is: Hidden is 1 and System is 2.
     /// </summary>
     public enum StandardFilesSet
     {

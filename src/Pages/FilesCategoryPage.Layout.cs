@@ -50,7 +50,7 @@ public sealed partial class FilesCategoryPage : Page
 
         // The three accelerators share one Invoked handler, so that handler has to tell them apart
         // from the sender or its arguments.
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < _acceleratorKeys.Length; i++)
         {
             var accelerator = new KeyboardAccelerator { Key = _acceleratorKeys[i] };
             accelerator.Invoked += KeyboardAccelerator_Invoked;
@@ -79,7 +79,7 @@ public sealed partial class FilesCategoryPage : Page
         ResourceItemContextMenu.Opened += ResourceMenuFlyout_Opened;
         // All 19 items share one Click handler. Index 2 is kept as ExploreHereMenuItem, so
         // inserting an item before it moves that field onto a different entry.
-        for (int i = 0; i < 19; i++)
+        for (int i = 0; i < _resourceMenuTags.Length; i++)
         {
             var item = new MenuFlyoutItem { Tag = _resourceMenuTags[i], Text = $"MenuItem_{_resourceMenuTags[i]}".GetResourceString() };
             item.Click += ResourceContextMenu_Item_Click;
@@ -93,7 +93,7 @@ public sealed partial class FilesCategoryPage : Page
         var pinnedResourceContextMenu = new MenuFlyout();
         pinnedResourceContextMenu.Opening += PinnedResourceContextMenu_Opening;
         pinnedResourceContextMenu.Closed += PinnedResourceContextMenu_Closed;
-        for (int i = 0; i < 10; i++)
+        for (int i = 0; i < _pinnedMenuTags.Length; i++)
         {
             var item = new MenuFlyoutItem { Tag = _pinnedMenuTags[i], Text = $"MenuItem_Pinned{_pinnedMenuTags[i]}".GetResourceString() };
             item.Click += PinnedResourceContextMenu_Item_Click;
@@ -144,7 +144,7 @@ public sealed partial class FilesCategoryPage : Page
         SortMenu.Opening += SortMenu_Opening;
         // Position matters here: index 2 becomes SortByDateAddedItem and index 5 becomes
         // SortByTypeItem. The other five reach SortBy_Click without a field of their own.
-        for (int i = 0; i < 7; i++)
+        for (int i = 0; i < _sortByTags.Length; i++)
         {
             var item = new RadioMenuFlyoutItem { Tag = _sortByTags[i], GroupName = "SortBy", Text = $"MenuItem_SortBy{_sortByTags[i]}".GetResourceString() };
             item.Click += SortBy_Click;

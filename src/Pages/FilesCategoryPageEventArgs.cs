@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Cydenia.Pages
 {
     /// <summary>
-    /// Carries the two status texts shown by the resources page, either of which may be null.
+    /// Carries the two status texts shown by FilesCategoryPage, either of which may be null.
     /// </summary>
     public class StatusChangedEventArgs : EventArgs
     {

@@ -704,10 +704,10 @@ namespace Cydenia.Pages
                 if ((phase & (NOT_PHASED | DATA_CHANGED | (1 << 0))) != 0)
                 {
                     // If the Grid has been collected, the color change is skipped.
-                    global::Microsoft.UI.Xaml.Controls.Grid Tag_obj = obj44.Target as global::Microsoft.UI.Xaml.Controls.Grid;
-                    if (Tag_obj != null)
+                    global::Microsoft.UI.Xaml.Controls.Grid element44 = obj44.Target as global::Microsoft.UI.Xaml.Controls.Grid;
+                    if (element44 != null)
                     {
-                        XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Panel_Background(Tag_obj, (global::Microsoft.UI.Xaml.Media.Brush)LookupConverter("ColorBrushConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Media.Brush), null, null), null);
+                        XamlBindingSetters.Set_Microsoft_UI_Xaml_Controls_Panel_Background(element44, (global::Microsoft.UI.Xaml.Media.Brush)LookupConverter("ColorBrushConverter").Convert(obj, typeof(global::Microsoft.UI.Xaml.Media.Brush), null, null), null);
                     }
                 }
             }

@@ -16,7 +16,7 @@ public sealed partial class FilesCategoryPage : Page
     /// <summary>
     /// Storage items go to the main window; any other payload acts on the item under the cursor.
     /// </summary>
-    private async void gridResources_Drop(object sender, DragEventArgs e)
+    private async void HandleDrop(object sender, DragEventArgs e)
     {
         // Marked before the first await, which returns to the event system.
         e.Handled = true;
