@@ -66,7 +66,7 @@ public partial class FileSearchControl : UserControl
     /// Opens the full suggestion list (recent keyword sets plus the "save current keywords" entry)
     /// regardless of what is typed, unless the caret sits on a #word.
     /// </summary>
-    private void RecentKeywordsButton_Click(object origin, RoutedEventArgs e)
+    private void RecentKeywordsButton_Click(object sender, RoutedEventArgs e)
     {
         ShowSuggestions(false, out Tag? exactMatchTag);
     }
@@ -81,7 +81,6 @@ public partial class FileSearchControl : UserControl
     {
         var search = FileSearchTextBox;
         bool suggestionsShown = false;
-        string query = search.Text.Trim();
         exactMatchTag = null;
         var inputTextBox = search.FindDescendant<TextBox>();
         if (inputTextBox is not null)
@@ -160,8 +159,6 @@ public partial class FileSearchControl : UserControl
     {
         bool searchNow = false;
 
-        #region hot key
-
         // New text makes any earlier suggestion choice stale, so Enter must not reapply it.
         _suggestionSelectedText = "";
         _searchTimer.Stop();
@@ -174,7 +171,6 @@ public partial class FileSearchControl : UserControl
             searchNow = true;
         }
 
-        #endregion
         _textChangedSinceLastSearch = true;
 
         bool suggestionsActive = false;
@@ -211,7 +207,7 @@ public partial class FileSearchControl : UserControl
                 switch (query.Length)
                 {
                     case 0:
-                        _searchTimer.Interval = TimeSpan.FromMilliseconds(000);
+                        _searchTimer.Interval = TimeSpan.FromMilliseconds(0);
                         break;
                     case 2:
                     case 3:
@@ -477,7 +473,7 @@ public partial class FileSearchControl : UserControl
         if (e.Key == VirtualKey.Down)
         {
             // With the list closed, Alt+Down opens the keyword list and plain Down tells the host
-            // to move on, presumably to the results; with it open, Down browses the rows.
+            // to move on, and the page focuses its results list; with it open, Down browses the rows.
             if (!FileSearchTextBox.IsSuggestionListOpen)
             {
                 if (Keyboard.IsKeyDown(VirtualKey.Menu))

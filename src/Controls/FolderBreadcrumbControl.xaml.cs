@@ -155,8 +155,8 @@ namespace Cydenia.Controls
                 flyout.Items.Add(item);
             }
 
-            Windows.Foundation.Point i = Hwnd.GetCursorPosByFrameworkElement(this.FolderBreadcrumbBar, Globals.App.MainWindow.Handle);
-            flyout.ShowAt(this.FolderBreadcrumbBar, i);
+            Windows.Foundation.Point cursorPosition = Hwnd.GetCursorPosByFrameworkElement(this.FolderBreadcrumbBar, Globals.App.MainWindow.Handle);
+            flyout.ShowAt(this.FolderBreadcrumbBar, cursorPosition);
         }
 
         private void MenuFolder_Click(object sender, RoutedEventArgs e)
@@ -385,7 +385,7 @@ namespace Cydenia.Controls
 
                 if (dir != null)
                 {
-                    Update(dir.FullName, raiseEvent: true, addToFolderHistory: upOneLevel ? true : false);
+                    Update(dir.FullName, raiseEvent: true, addToFolderHistory: upOneLevel);
                 }
                 return true;
             }
@@ -465,12 +465,12 @@ namespace Cydenia.Controls
             if (!menuFlyout.Items.Any())
             {
                 var goto_folders = GetGotoFolders();
-                foreach (var i in goto_folders)
+                foreach (var entry in goto_folders)
                 {
-                    var folder_path = i.Value;
+                    var folder_path = entry.Value;
                     var item = new MenuFlyoutItem()
                     {
-                        Text = System.IO.Path.GetFileName(i.Key),
+                        Text = System.IO.Path.GetFileName(entry.Key),
                         Tag = folder_path,
                         Icon = new ImageIcon() { Source = Shell.GetFolderIcon(folder_path) }
                     };

@@ -15,6 +15,6 @@ public class NullBoolConverter : IValueConverter
 
     public object ConvertBack(object value, Type targetType, object parameter, string language)
     {
-        return (bool?)(value as bool? ?? false);
+        return value as bool? ?? false;
     }
 }

@@ -86,11 +86,11 @@ public sealed partial class IncludeExcludeDialog : ContentDialog
             // A picker needs at least one filter entry, and "*" shows every type.
             picker.FileTypeFilter.Add("*");
 
-            var folder = await picker.PickSingleFileAsync();
+            var file = await picker.PickSingleFileAsync();
 
-            if (folder != null)
+            if (file != null)
             {
-                path = folder.Path;
+                path = file.Path;
             }
 
             Globals.App.MainWindow.EndFileOpenPicker();

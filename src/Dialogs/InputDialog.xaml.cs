@@ -63,17 +63,16 @@ public sealed partial class InputDialog : ContentDialog
             // Trimmed so that input of only spaces gets the empty message. "  " fails the pattern
             // and trims to "", while " a" fails on its leading space and gets the invalid message.
             string input = InputTextBox.Text.Trim();
-            string regex = (string)InputTextBox.GetValue(TextBoxExtensions.RegexProperty);
 
             if (!InputTextBox.GetIsValid())
             {
                 if (string.IsNullOrEmpty(input))
                 {
-                    MsgLabel.Text = $"{string.Format("Error_Input_Empty".GetResourceString(), Label.ToLower())}";
+                    MsgLabel.Text = string.Format("Error_Input_Empty".GetResourceString(), Label.ToLower());
                 }
                 else
                 {
-                    MsgLabel.Text = $"{string.Format("Error_Input_Invalid".GetResourceString(), Label)}";
+                    MsgLabel.Text = string.Format("Error_Input_Invalid".GetResourceString(), Label);
                 }
             }
             else

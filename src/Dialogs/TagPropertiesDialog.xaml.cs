@@ -15,7 +15,7 @@ public sealed partial class TagPropertiesDialog : ContentDialog
 
     public Tag TheTag { get; set; }
 
-    public TagPropertiesDialog(Tag currentTag, Tag parentTag, bool childTag, UIElement parent)
+    public TagPropertiesDialog(Tag currentTag, Tag parentTag, bool nested, UIElement parent)
     {
         XamlRoot = parent.XamlRoot;
         TheTag = currentTag;
@@ -37,7 +37,7 @@ public sealed partial class TagPropertiesDialog : ContentDialog
             // The checkbox text from resources acts as a format string, with the parent tag's name
             // in place of {0}.
             NestedCheckBox.Content = string.Format($"{NestedCheckBox.Content}", parentTag.Name);
-            NestedCheckBox.IsChecked = childTag;
+            NestedCheckBox.IsChecked = nested;
         }
         NestedCheckBox.IsEnabled = currentTag.Id == 0;
 
@@ -65,7 +65,6 @@ public sealed partial class TagPropertiesDialog : ContentDialog
         var ds = App.DiServiceProvider.GetService<DataService>();
         if (ds == null) return;
 
-        var originaltaglbl = TheTag.Name;
         var msg = "";
         var fSuccess = false;
         // The new name is written to the tag before any check; a failed check leaves the edited

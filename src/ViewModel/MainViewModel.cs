@@ -480,9 +480,7 @@ namespace Cydenia.ViewModel
 
 			foreach (var o in top)
 			{
-				var removed = o.RemoveChildTag(t);
-
-				if (removed)
+				if (o.RemoveChildTag(t))
 				{
 					return true;
 				}
@@ -497,10 +495,10 @@ namespace Cydenia.ViewModel
 		private RectInt32 GetDefaultPreviewWindowRect()
 		{
 			var displayArea = DisplayArea.Primary;
-			var paneLeft = displayArea.WorkArea.X + 800;
-			var paneTop = displayArea.WorkArea.Y + 200;
+			var left = displayArea.WorkArea.X + 800;
+			var top = displayArea.WorkArea.Y + 200;
 			
-			return new RectInt32(paneLeft, paneTop, AppConstants.PREVIEWWINDOW_WIDTH, AppConstants.PREVIEWWINDOW_HEIGHT);			
+			return new RectInt32(left, top, AppConstants.PREVIEWWINDOW_WIDTH, AppConstants.PREVIEWWINDOW_HEIGHT);			
 		}
 
 		private RectInt32 GetPreviewWindowRect()
@@ -521,10 +519,10 @@ namespace Cydenia.ViewModel
 		private RectInt32 GetDefaultMainWindowRect()
 		{
 			var displayArea = DisplayArea.Primary;
-            var paneLeft = displayArea.WorkArea.X + 300;
-            var paneTop = displayArea.WorkArea.Y + 200;
+            var left = displayArea.WorkArea.X + 300;
+            var top = displayArea.WorkArea.Y + 200;
 
-			return new RectInt32(paneLeft, paneTop, AppConstants.MAINWINDOW_WIDTH, AppConstants.MAINWINDOW_HEIGHT);            
+			return new RectInt32(left, top, AppConstants.MAINWINDOW_WIDTH, AppConstants.MAINWINDOW_HEIGHT);            
         }
 
 		private RectInt32 GetMainWindowRect()
