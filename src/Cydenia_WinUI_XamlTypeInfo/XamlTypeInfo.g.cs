@@ -590,7 +590,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // System.Collections.Generic.IList`1<Microsoft.UI.Xaml.Controls.TabViewItem>
+                // System.Collections.Generic.IList`1<Object>
                 case 49:
                     baseType = null;
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -673,7 +673,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // CommunityToolkit.WinUI.Controls.GridResizeDirection
+                // CommunityToolkit.WinUI.Controls.GridSplitter.GridResizeDirection
                 case 56:
                     baseType = GetXamlTypeByName("System.Enum");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -687,7 +687,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // CommunityToolkit.WinUI.Controls.GridResizeBehavior
+                // CommunityToolkit.WinUI.Controls.GridSplitter.GridResizeBehavior
                 case 57:
                     baseType = GetXamlTypeByName("System.Enum");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -789,7 +789,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Windows.MainWindowControl
+                // Cydenia.MainWindowControl
                 case 65:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -807,7 +807,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Windows.MainWindow
+                // Cydenia.MainWindow
                 case 66:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Window");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -828,7 +828,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Windows.FilesCategoryPage
+                // Cydenia.Pages.FilesCategoryPage
                 case 69:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1015,7 +1015,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Windows.DeskbarWindow
+                // Cydenia.DeskbarWindow
                 case 85:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Window");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1613,7 +1613,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Microsoft.UI.Xaml.Controls.IScrollController
+                // Microsoft.UI.Xaml.Controls.Primitives.IScrollController
                 case 136:
                     baseType = null;
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1688,7 +1688,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsAdvancedPage
+                // Cydenia.Pages.SettingsAdvancedPage
                 case 141:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1701,7 +1701,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsClipboardPage
+                // Cydenia.Pages.SettingsClipboardPage
                 case 142:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1714,7 +1714,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsGeneralPage
+                // Cydenia.Pages.SettingsGeneralPage
                 case 143:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1727,7 +1727,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsHotkeysPage
+                // Cydenia.Pages.SettingsHotkeysPage
                 case 144:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1740,7 +1740,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Converters.ListToStringConverter
+                // Cydenia.Extensions.ListToStringConverter
                 case 145:
                     baseType = GetXamlTypeByName("Object");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1753,7 +1753,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Converters.IntBoolConverter
+                // Cydenia.Extensions.IntBoolConverter
                 case 146:
                     baseType = GetXamlTypeByName("Object");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1766,7 +1766,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsIndexingPage
+                // Cydenia.Pages.SettingsIndexingPage
                 case 147:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1981,7 +1981,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsTroubleshootPage
+                // Cydenia.Pages.SettingsTroubleshootPage
                 case 161:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.UserControl");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -1994,7 +1994,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Settings.SettingsPage
+                // Cydenia.Pages.SettingsPage
                 case 162:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Controls.Page");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
@@ -2007,7 +2007,7 @@ namespace Cydenia.Cydenia_WinUI_XamlTypeInfo
                     break;
 
 
-                // Cydenia.Windows.PreviewWindow
+                // PreviewWindow
                 case 163:
                     baseType = GetXamlTypeByName("Microsoft.UI.Xaml.Window");
                     userXamlType = new XamlUserType(this, typeName, userType, baseType)
